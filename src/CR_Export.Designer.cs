@@ -1,0 +1,129 @@
+namespace bratelin
+{
+    partial class CR_Export
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.bt_cancel = new System.Windows.Forms.Button();
+            this.bt_next = new System.Windows.Forms.Button();
+            this.bt_back = new System.Windows.Forms.Button();
+            this.lb_title = new System.Windows.Forms.Label();
+            this.lb_sortby = new System.Windows.Forms.Label();
+            this.tt_import = new System.Windows.Forms.ToolTip(this.components);
+            this.cb_fm = new System.Windows.Forms.ComboBox();
+            this.bt_export = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // bt_cancel
+            // 
+            this.bt_cancel.Location = new System.Drawing.Point(224, 486);
+            this.bt_cancel.Name = "bt_cancel";
+            this.bt_cancel.Size = new System.Drawing.Size(45, 45);
+            this.bt_cancel.TabIndex = 4;
+            this.bt_cancel.UseVisualStyleBackColor = true;
+            this.bt_cancel.Click += new System.EventHandler(this.bt_cancel_Click);
+            // 
+            // bt_next
+            // 
+            this.bt_next.Location = new System.Drawing.Point(701, 486);
+            this.bt_next.Name = "bt_next";
+            this.bt_next.Size = new System.Drawing.Size(45, 45);
+            this.bt_next.TabIndex = 1;
+            this.bt_next.UseVisualStyleBackColor = true;
+            this.bt_next.Click += new System.EventHandler(this.bt_next_Click);
+            // 
+            // bt_back
+            // 
+            this.bt_back.Location = new System.Drawing.Point(620, 486);
+            this.bt_back.Name = "bt_back";
+            this.bt_back.Size = new System.Drawing.Size(45, 45);
+            this.bt_back.TabIndex = 5;
+            this.bt_back.UseVisualStyleBackColor = true;
+            this.bt_back.Click += new System.EventHandler(this.bt_back_Click);
+            // 
+            // lb_title
+            // 
+            this.lb_title.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lb_title.Location = new System.Drawing.Point(245, 50);
+            this.lb_title.Name = "lb_title";
+            this.lb_title.Size = new System.Drawing.Size(486, 37);
+            this.lb_title.TabIndex = 5;
+            this.lb_title.Text = "label1";
+            // 
+            // lb_sortby
+            // 
+            this.lb_sortby.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lb_sortby.Location = new System.Drawing.Point(245, 89);
+            this.lb_sortby.Name = "lb_sortby";
+            this.lb_sortby.Size = new System.Drawing.Size(486, 23);
+            this.lb_sortby.TabIndex = 13;
+            this.lb_sortby.Text = "label1";
+            // 
+            // cb_fm
+            // 
+            this.cb_fm.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cb_fm.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cb_fm.FormattingEnabled = true;
+            this.cb_fm.Location = new System.Drawing.Point(245, 115);
+            this.cb_fm.Name = "cb_fm";
+            this.cb_fm.Size = new System.Drawing.Size(485, 26);
+            this.cb_fm.TabIndex = 2;
+            this.cb_fm.SelectedIndexChanged += new System.EventHandler(this.cb_fm_SelectedIndexChanged);
+            // 
+            // bt_export
+            // 
+            this.bt_export.Location = new System.Drawing.Point(245, 166);
+            this.bt_export.Name = "bt_export";
+            this.bt_export.Size = new System.Drawing.Size(125, 54);
+            this.bt_export.TabIndex = 3;
+            this.bt_export.Text = "button1";
+            this.bt_export.UseVisualStyleBackColor = true;
+            this.bt_export.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // CR_Export
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(779, 544);
+            this.Controls.Add(this.bt_export);
+            this.Controls.Add(this.cb_fm);
+            this.Controls.Add(this.lb_sortby);
+            this.Controls.Add(this.lb_title);
+            this.Controls.Add(this.bt_back);
+            this.Controls.Add(this.bt_next);
+            this.Controls.Add(this.bt_cancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "CR_Export";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Text = "Form1";
+            this.Load += new System.EventHandler(this.CR_Export_Load);
+            this.MouseEnter += new System.EventHandler(this.CR_Export_MouseEnter);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CR_Export_FormClosing);
+            this.ResumeLayout(false);
+
+        }
+
+        private System.Windows.Forms.Button bt_cancel;
+        private System.Windows.Forms.Button bt_next;
+        private System.Windows.Forms.Button bt_back;
+        private System.Windows.Forms.Label lb_title;
+        private System.Windows.Forms.Label lb_sortby;
+        private System.Windows.Forms.ToolTip tt_import;
+        private System.Windows.Forms.ComboBox cb_fm;
+        private System.Windows.Forms.Button bt_export;
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+
+namespace bratelin
+{
+	/// <summary>
+	/// Source of question text: test documents or the database.
+	/// </summary>
+	public enum extract_text_mode {TEST2PDF,DATABASE}
+
+	public enum frm_filter {MAMUT_ONLY,IXLABEX_ONLY}
+
+	public enum preg_typ {OPEN,CLOSED}
+
+
+}
