@@ -165,4 +165,9 @@ namespace bratelin
             return us_name;
         }
     }
+
+    public static class AP_CONSTANTS
+    {
+        public const QSTV1_Misc.QST_TYP CLOSED_QUESTION = QSTV1_Misc.QST_TYP.CLOSED;
+    }
 }

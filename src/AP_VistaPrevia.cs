@@ -295,24 +295,25 @@ namespace bratelin
         }
 
         /// <summary>
-        /// Saves the edited question as a new row first and expires orig_qid only afterwards, so a
-        /// save that throws never reaches expire_qid. The new id is discarded and the result is
-        /// always 0.
+        /// Saves the edited question as a new row first, copies orig_qid's classification,
+        /// objectives, level and difficulty onto it (the modify path never shows those pages) and
+        /// expires orig_qid only afterwards, so a save that throws never reaches expire_qid. The
+        /// result is always 0.
         /// </summary>
         public int mod_closed(long orig_qid)
         {
-            this.save_new_closed();
+            this.fix_new_to_series_clasif(orig_qid, this.save_new_closed());
             AP_Misc.expire_qid(orig_qid);
             return 0;
         }
 
         /// <summary>
-        /// Same order as mod_closed: save first, then expire. A save that throws leaves orig_qid
-        /// untouched, and the result is always 0.
+        /// Same order as mod_closed: save, copy the classification links, then expire. A save that
+        /// throws leaves orig_qid untouched, and the result is always 0.
         /// </summary>
         public int mod_open(long orig_qid)
         {
-            this.save_new_open();
+            this.fix_new_to_series_clasif(orig_qid, this.save_new_open());
             AP_Misc.expire_qid(orig_qid);
             return 0;
         }
@@ -700,10 +701,11 @@ namespace bratelin
                 command.CommandText = sql;
                 command.Execute(out missingProp, ref missingProp, 0);
             }
-            // Covers premise slots 1 through 4. An image slot is stored with the placeholder text
-            // 'dummy' and its image linked, and continue keeps it from also storing text. A text
-            // slot is stored only when non-empty, so empty slots leave no row.
-            for (int i = 1; i < 5; i++)
+            // Covers premise slots 1 through 5, the same slots as the preview. An image slot is
+            // stored with the placeholder text 'dummy' and its image linked, and continue keeps it
+            // from also storing text. A text slot is stored only when non-empty, so empty slots
+            // leave no row.
+            for (int i = 1; i <= 5; i++)
             {
                 if (AP_FormManager.GetInstance().ap_respprim.get_pb_status(i) == 1)
                 {

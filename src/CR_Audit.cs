@@ -188,7 +188,7 @@ namespace bratelin
 
             /* Launch ImageViewer $;) */
 
-            ImgViewer vr = new ImgViewer();
+            ImgViewer2 vr = new ImgViewer2();
             vr.Path = Path;
             vr.ShowDialog();
             vr.Close();

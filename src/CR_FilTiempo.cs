@@ -11,7 +11,6 @@ using System.Windows.Forms.VisualStyles;
 using System.Xml.Xsl;
 
 using ADODB;
-using WIA;
 
 #endregion
 
@@ -386,5 +385,17 @@ namespace bratelin
             // Assigning the sorter re-sorts the items.
             lvw_form.ListViewItemSorter = lvwSorter;
         }
+    }
+
+    /// <summary>
+    /// The four statistics of CR_SelEstad (its ESTID): PROF = a course, FORM = one student;
+    /// CLASIF = by topic, OBJ = by objective.
+    /// </summary>
+    public enum STUD_TYPE_ID
+    {
+        PROF_BY_CLASIF = 1,
+        PROF_BY_OBJ = 2,
+        FORM_BY_CLASIF = 3,
+        FORM_BY_OBJ = 4
     }
 }

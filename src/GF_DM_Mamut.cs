@@ -38,9 +38,8 @@ namespace bratelin
             lb_id_len.Text = GF_Wizard.GF_Locale.GF_DM_MAMUT_ID_LEN;
             lb_incl_corp.Text = GF_Wizard.GF_Locale.GF_DM_MAMUT_INCLCORP;
 
-            cb_incl_corp.Checked = false;
-
-            init_filters();
+            // The data (and its filters) come from load_data, which GF_FormManager runs before
+            // the first Show; resetting them here would lose a cloned form's stored values.
         }
 
         public int load_data(long frm_id)

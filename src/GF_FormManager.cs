@@ -644,6 +644,10 @@ namespace bratelin
 			{
 				gf_list_ma.Close();
 			}
+			if(frm!=gf_list_ma_formas)
+			{
+				gf_list_ma_formas.Close();
+			}
 			if(frm!=gf_fin)
 			{
 				gf_fin.Close();
@@ -658,6 +662,7 @@ namespace bratelin
 			gf_vistaprevia		=	null;
 			gf_list_og			=	null;
 			gf_list_ma			=	null;
+			gf_list_ma_formas	=	null;
 			gf_fin					=	null;
 			
 			// This marks the wizard as closed on the main window and brings that window back to

@@ -1,7 +1,6 @@
 namespace bratelin
 {
     using ADODB;
-    using GlobalToolkit;
     using System;
     using System.Collections;
     using System.ComponentModel;

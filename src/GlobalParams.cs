@@ -30,7 +30,7 @@ namespace bratelin
 		public static int MaxTrialDays = 30;
 		public static int EditionID = -1;
 		public static string RegPath = @"Software\TelmeRio Software\";
-		public static string ODBCDriver = "";
+		public static string ODBCDriver = "PostgreSQL Unicode";
 		public static string RegMail = "";
 		public static string RegSer = "";
 		public static string RegName = "";

@@ -136,7 +136,7 @@ namespace bratelin
             string fname_dump = "";
 
             fname_dump = Path.GetTempFileName();
-            if (Functions.Dump(fname_dump) == 1)
+            if (Functions.Dump(fname_dump) == 0)
             {
                 Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GlobalParams.RegPath, true);
                 key.SetValue("DBDump", fname_dump);

@@ -90,5 +90,9 @@ namespace bratelin
 		public enum TipoCompare
 		{
 			Cadena, Numero, Fecha}
+		// Columns of CR_Results' list, in their order.
+		public enum Columnas
+		{
+			Fijo = 0, Identificador = 1, Nombre = 2, Puntos = 3}
 	} // fin class
 }

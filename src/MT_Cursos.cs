@@ -449,7 +449,7 @@ namespace bratelin
                     if(u.SedeID > 0)
                         SQL += "col_id = " + u.SedeID.ToString() + ", ";
                     else
-                        SQL += "cur_padre = null, ";
+                        SQL += "col_id = null, ";
 
                     // A zero PadreID or NivelID, which is what CargaCursos loads for a null
                     // column, is written back as null.

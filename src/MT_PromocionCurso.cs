@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using ADODB;
 using System.Reflection;
-using WIA;
 
 namespace bratelin
 {

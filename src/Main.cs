@@ -8,7 +8,6 @@ using System.Threading;
 using System.Globalization;
 using System.Reflection;
 
-using AxAcroPDFLib;
 using ADODB;
 using DMSoft;
 
@@ -314,6 +313,7 @@ namespace bratelin
                 ToolStripMenuItem usr;
                 usr = new ToolStripMenuItem(GlobalParams.UserName);
                 usr.Alignment = ToolStripItemAlignment.Right;
+                usr.Click += new EventHandler(this.CloseSession_Click);
                 ms_top.Items.Add(usr);
 
                 lb_ap_title.Text = GEN_Locale.MAIN_AP_TITLE;

@@ -53,6 +53,7 @@ namespace bratelin
             ENUNC       = 1,
             ROM         = 2,
             OPC         = 3,
+            LOGO1       = 4,
         }
         #endregion
 

@@ -722,6 +722,8 @@ namespace bratelin
                 case 1: sorter.CompararPor = ListViewColumnSort.TipoCompare.Cadena; break;
                 case 2: sorter.CompararPor = ListViewColumnSort.TipoCompare.Cadena; break;
             }
+
+            lvw_img.ListViewItemSorter = sorter;
         }
 
         #endregion

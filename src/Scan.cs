@@ -1,8 +1,6 @@
 using System;
-using WIA;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using skincrafter_.net2._0_vs2008;
 using System.Windows.Forms;
 
 /// <summary>
@@ -92,6 +90,31 @@ class Scan
 
         // Send back the resized image
         img = bmp;
+    }
+
+    /// <summary>
+    /// Takes every page from the scanner's document feeder and writes each into folder as a .bmp
+    /// at half size, like the manual path (RM_FormProc.CopyImg). Returns false when no page could
+    /// be had. The device is the stand-in ScannerDevice.Feeder (stubs/Scanner).
+    /// </summary>
+    public bool ADFScan(string folder, int device, bool useFeeder)
+    {
+        int count = 0;
+        string stamp = DateTime.Now.ToString("hhmmssff");
+        foreach (Image page in ScannerDevice.Feeder.TakePages())
+        {
+            Image img = page;
+            Bitmap bmp = null;
+            ResizeBitmap(ref img, ref bmp, 50);
+            count++;
+            using (System.IO.FileStream fs = new System.IO.FileStream(folder + "\\scan_" + stamp + "_" + count.ToString("000") + ".bmp", System.IO.FileMode.Create))
+            {
+                bmp.Save(fs, System.Drawing.Imaging.ImageFormat.Bmp);
+            }
+            bmp.Dispose();
+            page.Dispose();
+        }
+        return count > 0;
     }
 
     // com object to receive preview

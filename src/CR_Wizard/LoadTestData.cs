@@ -38,7 +38,7 @@ namespace bratelin.CR_Wizard
             // The PIDs list is filled in this order: 5-option, 4, 3, 2, type 1, then open
             // questions. Every later step indexes PIDs 0..TotalPreg-1 in that order.
             int TotalPreg = ((((OP1 + OP2) + OP3) + OP4) + OP5) + Abiertas;
-            Conn.Open(bratelin.CR_Wizard.GlobalParams.ConnStr, null, null, 0);
+            Conn.Open(bratelin.GlobalParams.ConnStr, null, null, 0);
             Conn.BeginTrans();
             // The type codes passed as TP reach CreateCommonBase in its FP parameter, so they are
             // stored in fp_id. LoadResults reads fp_id == 6 to detect open questions.
@@ -367,7 +367,7 @@ namespace bratelin.CR_Wizard
             // A fixed local file is read for every student. It must exist, or ReadAllBytes throws
             // and the transaction is never committed.
             string ImageURL = "c:\\asm_logo_corp_180.png";
-            Conn.Open(bratelin.CR_Wizard.GlobalParams.ConnStr, null, null, 0);
+            Conn.Open(bratelin.GlobalParams.ConnStr, null, null, 0);
             Conn.BeginTrans();
             Sql = "select frm_id as ID from fm_forma where fm_id = " + Formas[0].ToString() + ";";
             Rs.Open(Sql, Conn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);

@@ -5,9 +5,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Collections;
 
-using bratelin.Utils;
-using bratelin.Databases;
-using bratelin.AssessmentOMRs;
 
 namespace bratelin.CR_Wizard {
 	public class Report {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using ADODB;
-using bratelin.MSAccess;
 
 namespace bratelin.GF_Wizard
 {

@@ -1,0 +1,110 @@
+namespace bratelin
+{
+    partial class CR_Finish
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.bt_cancel = new System.Windows.Forms.Button();
+            this.bt_next = new System.Windows.Forms.Button();
+            this.bt_back = new System.Windows.Forms.Button();
+            this.lb_title = new System.Windows.Forms.Label();
+            this.lb_main = new System.Windows.Forms.Label();
+            this.lb_low = new System.Windows.Forms.Label();
+            this.SuspendLayout();
+            // 
+            // bt_cancel
+            // 
+            this.bt_cancel.Location = new System.Drawing.Point(224, 486);
+            this.bt_cancel.Name = "bt_cancel";
+            this.bt_cancel.Size = new System.Drawing.Size(45, 45);
+            this.bt_cancel.TabIndex = 2;
+            this.bt_cancel.UseVisualStyleBackColor = true;
+            this.bt_cancel.Click += new System.EventHandler(this.bt_cancel_Click);
+            // 
+            // bt_next
+            // 
+            this.bt_next.Location = new System.Drawing.Point(701, 486);
+            this.bt_next.Name = "bt_next";
+            this.bt_next.Size = new System.Drawing.Size(45, 45);
+            this.bt_next.TabIndex = 1;
+            this.bt_next.UseVisualStyleBackColor = true;
+            this.bt_next.Click += new System.EventHandler(this.bt_next_Click);
+            // 
+            // bt_back
+            // 
+            this.bt_back.Location = new System.Drawing.Point(620, 486);
+            this.bt_back.Name = "bt_back";
+            this.bt_back.Size = new System.Drawing.Size(45, 45);
+            this.bt_back.TabIndex = 3;
+            this.bt_back.UseVisualStyleBackColor = true;
+            this.bt_back.Click += new System.EventHandler(this.bt_back_Click);
+            // 
+            // lb_title
+            // 
+            this.lb_title.Font = new System.Drawing.Font("Microsoft Sans Serif", 20.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lb_title.Location = new System.Drawing.Point(245, 50);
+            this.lb_title.Name = "lb_title";
+            this.lb_title.Size = new System.Drawing.Size(484, 68);
+            this.lb_title.TabIndex = 6;
+            this.lb_title.Text = "label1";
+            // 
+            // lb_main
+            // 
+            this.lb_main.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lb_main.Location = new System.Drawing.Point(248, 118);
+            this.lb_main.Name = "lb_main";
+            this.lb_main.Size = new System.Drawing.Size(484, 84);
+            this.lb_main.TabIndex = 7;
+            this.lb_main.Text = "label1";
+            // 
+            // lb_low
+            // 
+            this.lb_low.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lb_low.Location = new System.Drawing.Point(248, 240);
+            this.lb_low.Name = "lb_low";
+            this.lb_low.Size = new System.Drawing.Size(484, 92);
+            this.lb_low.TabIndex = 8;
+            this.lb_low.Text = "label2";
+            // 
+            // CR_Finish
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(779, 544);
+            this.Controls.Add(this.lb_low);
+            this.Controls.Add(this.lb_main);
+            this.Controls.Add(this.lb_title);
+            this.Controls.Add(this.bt_back);
+            this.Controls.Add(this.bt_next);
+            this.Controls.Add(this.bt_cancel);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = "CR_Finish";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Text = "Form1";
+            this.Load += new System.EventHandler(this.CR_Finish_Load);
+            this.MouseEnter += new System.EventHandler(this.CR_Finish_MouseEnter);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CR_Finish_FormClosing);
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.Button bt_cancel;
+        private System.Windows.Forms.Button bt_next;
+        private System.Windows.Forms.Button bt_back;
+        private System.Windows.Forms.Label lb_title;
+        private System.Windows.Forms.Label lb_main;
+        private System.Windows.Forms.Label lb_low;
+    }
+}
