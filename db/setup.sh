@@ -9,6 +9,7 @@
 set -euo pipefail
 
 here=$(cd "$(dirname "$0")" && pwd)
+cd /   # the postgres user may not be able to enter the caller's folder
 pgdata=${BRATELIN_PGDATA:-/var/tmp/bratelin-pg}
 port=${BRATELIN_PGPORT:-5433}
 fresh=0

@@ -235,9 +235,11 @@ namespace bratelin
             Bitmap final = new Bitmap(img.Width, img.Height);
             Graphics gfx = Graphics.FromImage(final);
             gfx.DrawImage(img, 0, 0, img.Width, img.Height);
-            final.Save(QSTV1_Misc.img_buf_fname, System.Drawing.Imaging.ImageFormat.Png);
+            FileStream fs = new FileStream(QSTV1_Misc.img_buf_fname, FileMode.Create, FileAccess.Write);
+            final.Save(fs, System.Drawing.Imaging.ImageFormat.Png);
             gfx.Dispose();
             final.Dispose();
+            fs.Close();
             return 0;
         }
 

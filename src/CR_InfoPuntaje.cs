@@ -7,7 +7,7 @@ namespace bratelin
 {
     /// <summary>
     /// Wizard step for the score scale: highest and lowest score and the number of wrong answers
-    /// that cancel a right one (0 = no discount). CR_Results reads the three public fields.
+    /// that cancel a right one. CR_Results reads the three public fields.
     /// </summary>
     public partial class CR_InfoPuntaje : Form
     {

@@ -23,7 +23,10 @@ namespace bratelin
         {
             foreach (Process clsProcess in Process.GetProcesses())
             {
-                if (clsProcess.ProcessName.StartsWith(name))
+                // A process that ends during the loop has no name any more and is skipped.
+                string pname;
+                try { pname = clsProcess.ProcessName; } catch (InvalidOperationException) { continue; }
+                if (pname.StartsWith(name))
                 {
                     try
                     {

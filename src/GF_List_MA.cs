@@ -81,13 +81,14 @@ namespace bratelin
         /// </summary>
         private void bt_add_Click(object sender, EventArgs e)
         {
-            if (this.addpop == null)
+            bool first = (this.addpop == null);
+            if (first)
             {
                 this.addpop = new GF_List_MA_AddPop();
             }
             this.addpop.load_grps(ref this.Grupos);
-            // Before the first Show, the pop-up's Load runs init_data itself.
-            if (this.addpop.IsHandleCreated)
+            // On the first opening the pop-up's Load runs init_data itself, once its selectors exist.
+            if (!first)
             {
                 this.addpop.init_data(0);
             }

@@ -113,7 +113,9 @@ namespace bratelin
 
                     System.IO.MemoryStream datosImagen = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(tmpdest));
                     Image newImage = Image.FromStream(datosImagen);
-                    newImage.Save(tmpdest + ".tmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                    // Saved through a stream: System.Drawing under Mono takes a path with backslashes literally.
+                    using (System.IO.FileStream tmpfs = new System.IO.FileStream(tmpdest + ".tmp", System.IO.FileMode.Create))
+                        newImage.Save(tmpfs, System.Drawing.Imaging.ImageFormat.Bmp);
 
                     Bitmap bmp = new Bitmap(1, 1);
                     bmp.Dispose();
@@ -123,7 +125,8 @@ namespace bratelin
                     GC.WaitForPendingFinalizers();
                     s.ResizeBitmap(ref newImage, ref bmp, 50);
                     
-                    newImage.Save(tmpdest + ".tmp", System.Drawing.Imaging.ImageFormat.Bmp);
+                    using (System.IO.FileStream tmpfs = new System.IO.FileStream(tmpdest + ".tmp", System.IO.FileMode.Create))
+                        newImage.Save(tmpfs, System.Drawing.Imaging.ImageFormat.Bmp);
 
                     newImage.Dispose();
                     System.IO.File.Replace(tmpdest + ".tmp", tmpdest, null, true);
@@ -192,7 +195,8 @@ namespace bratelin
                     {
                         try
                         {
-                            using (Image image = Image.FromFile(GlobalParams.AppPath + @"\data\ftmp\post\" + System.IO.Path.GetFileNameWithoutExtension(file) + ".bmp"))
+                            // Read and written through streams, like CopyImg.
+                            using (Image image = Image.FromStream(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(GlobalParams.AppPath + @"\data\ftmp\post\" + System.IO.Path.GetFileNameWithoutExtension(file) + ".bmp"))))
                             {
                                 //format image to jpg and compress
                                 long quality = 1L;
@@ -203,7 +207,8 @@ namespace bratelin
                                 System.Drawing.Imaging.ImageCodecInfo[] codecs = System.Drawing.Imaging.ImageCodecInfo.GetImageEncoders();
                                 System.Drawing.Imaging.ImageCodecInfo jpegImageCodec = codecs[1];  //format image 
 
-                                image.Save(GlobalParams.AppPath + @"\data\ftmp\post\" + System.IO.Path.GetFileNameWithoutExtension(file) + ".jpg", jpegImageCodec, encoderParams);
+                                using (System.IO.FileStream jpgfs = new System.IO.FileStream(GlobalParams.AppPath + @"\data\ftmp\post\" + System.IO.Path.GetFileNameWithoutExtension(file) + ".jpg", System.IO.FileMode.Create))
+                                    image.Save(jpgfs, jpegImageCodec, encoderParams);
                                 image.Dispose();
 
                                 System.GC.Collect();
@@ -229,6 +234,9 @@ namespace bratelin
             error = false;
             ProcessImg(Mode);
             this.Hide();
+            // Under Mono a modal window ended by Hide leaves the other windows disabled.
+            foreach (Form f in Application.OpenForms)
+                if (f != this) f.Enabled = true;
         }
 
         protected override void Dispose(bool disposing)

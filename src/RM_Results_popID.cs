@@ -21,10 +21,6 @@ namespace bratelin
             this.lb_anonimo.Text = bratelin.RM_Wizard.RM_Locale.RM_RESULTS_POPID_SELANONIMO;
             this.bt_ok.Text = GEN_Locale.GEN_OK;
             this.bt_cancel.Text = GEN_Locale.GEN_CANCEL;
-
-            // The caller leaves the picker at 0 for a sheet shown as anonymous.
-            if (nud_id.Value == 0)
-                rb_anonimo.Checked = true;
         }
 
         private void rb_anonimo_CheckedChanged(object sender, EventArgs e)

@@ -137,7 +137,7 @@ namespace bratelin.Tests
             foreach (string s in new[] { "Colegio Norte", "Prueba de Historia", "Autor: profesor", "Forma: Forma A",
                 "Texto comun del rio", "1. Cual es el rio mas largo", "I. Nace en los Andes", "a) Amazonas", "b)" })
                 Assert.Contains(s, pdf);
-            Assert.Contains("/Subtype /Image", Cp1252.GetString(File.ReadAllBytes(Data("5", "post", "test.pdf"))));
+            Assert.Contains("/Subtype/Image", Cp1252.GetString(File.ReadAllBytes(Data("5", "post", "test.pdf"))));
         }
 
         private static void Chunk(BinaryWriter w, byte type, byte pregType, byte series, string body)

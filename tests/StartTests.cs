@@ -68,12 +68,13 @@ namespace bratelin.Tests
             Modal.Clear();
         }
 
-        private const string SeededRows = "select (select count(*) from niv_nivel) + (select count(*) from dif_dificultad) + (select count(*) from cl_ciclo)";
+        private const string SeededRows = "select (select count(*) from cl_ciclo) + (select count(*) from col_colegio) + (select count(*) from niv_nivel) + (select count(*) from comp_complejidad_pregunta)";
 
         [Fact]
         public void TrialDaysCountDownFromTheRecordedStart()
         {
             RegistryKey key = Registry.LocalMachine.CreateSubKey(GlobalParams.RegPath);
+            object recorded = key.GetValue("TriDt");
             try
             {
                 key.DeleteValue("TriDt", false);
@@ -93,6 +94,8 @@ namespace bratelin.Tests
             finally
             {
                 key.DeleteValue("TriDt", false);
+                if (recorded != null)
+                    key.SetValue("TriDt", recorded);
                 key.Close();
             }
         }

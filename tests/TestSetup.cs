@@ -18,7 +18,7 @@ namespace bratelin.Tests
             GlobalParams.dbname = "bratelin";
             GlobalParams.user = "bratelin";
             GlobalParams.pass = "bratelin";
-            GlobalParams.AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            GlobalParams.AppPath = Path.GetDirectoryName(typeof(TestDb).Assembly.Location);   // the runner's folder under -noappdomain
         }
 
         public static object Scalar(string sql, params object[] args)

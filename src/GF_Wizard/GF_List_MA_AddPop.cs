@@ -38,7 +38,8 @@ namespace bratelin.GF_Wizard
             sc.SetCustomSkinWnd(
             this.bt_selnivel.Handle.ToInt32(), "SelNivel", false);
 
-            // Formatear
+            // Formatear (Load runs again when a closed dialog is shown anew)
+            lv_pregs.Columns.Clear();
             ColumnHeader ch2 = new ColumnHeader();
 
             ch2.Text = GF_Locale.GF_LIST_MA_ADDPOP_H1;
@@ -351,10 +352,12 @@ namespace bratelin.GF_Wizard
 
         /// <summary>
         /// Cancelling the close and hiding keeps this instance alive, so it can be shown again with
-        /// its filters and popup selections intact.
+        /// its filters and popup selections intact. A modal close is let through: closing a dialog
+        /// only hides it, and a dialog ended by Hide leaves its owner disabled under Mono.
         /// </summary>
         private void GF_List_MA_AddPop_FormClosing_1(object sender, FormClosingEventArgs e)
         {
+            if (this.Modal) return;
             this.Hide();
             e.Cancel = true;
         }

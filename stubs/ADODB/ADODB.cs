@@ -149,8 +149,22 @@ namespace ADODB
             using (cmd)
             using (OdbcDataReader reader = cmd.ExecuteReader())
             {
-                if (reader.FieldCount > 0)
-                    table.Load(reader);
+                // Filled by hand: DataTable.Load takes keys, NOT NULL and text sizes from the
+                // driver's schema and throws on joins and long texts. Like ADO, a repeated column
+                // name is kept (renamed here) and the name finds the first one.
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    string name = reader.GetName(i);
+                    while (table.Columns.Contains(name))
+                        name += "_";
+                    table.Columns.Add(name, typeof(object));
+                }
+                object[] values = new object[reader.FieldCount];
+                while (reader.FieldCount > 0 && reader.Read())
+                {
+                    reader.GetValues(values);
+                    table.Rows.Add(values);
+                }
             }
             position = 0;
             forwardOnly = CursorType == CursorTypeEnum.adOpenForwardOnly;

@@ -28,13 +28,13 @@ static class AnswerScan
         try
         {
             img = new Bitmap(new MemoryStream(File.ReadAllBytes(Path.Combine(dir, "pre", name + ".bmp"))));
+            w = img.Width; h = img.Height;
         }
         catch
         {
             File.WriteAllText(txt, "-10\r\n");   // ERR_IMG_LOAD_FAIL
             return 0;
         }
-        w = img.Width; h = img.Height;
         if (w < 300 || Math.Abs((double)h / w - SheetLayout.PageH / SheetLayout.PageW) > 0.04)
         {
             File.WriteAllText(txt, "-1\r\n");    // ERR_IMG_SIZE_WRONG
