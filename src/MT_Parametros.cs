@@ -420,9 +420,9 @@ namespace bratelin
                 if (rs.Fields["pg_nota_min"].ActualSize > 0) { Corp.NotaMinima = Convert.ToDecimal(rs.Fields["pg_nota_min"].Value); }
                 if (rs.Fields["pg_nota_app"].ActualSize > 0) { Corp.NotaAprobacion = Convert.ToDecimal(rs.Fields["pg_nota_app"].Value); }
                 if (rs.Fields["pg_nota_porc"].ActualSize > 0) { Corp.NotaPorcentajeEv = Convert.ToDecimal(rs.Fields["pg_nota_porc"].Value); }
-                if (rs.Fields["pg_ndec_porc"].ActualSize > 0) { Corp.PuntajeNumDecimales = Convert.ToInt32(rs.Fields["pg_ndec_porc"].Value); }
+                if (rs.Fields["pg_ndec_porc"].ActualSize > 0) { Corp.PorcentajeNumDecimales = Convert.ToInt32(rs.Fields["pg_ndec_porc"].Value); }
                 if (rs.Fields["pg_ndec_nota"].ActualSize > 0) { Corp.NotaNumDecimales = Convert.ToInt32(rs.Fields["pg_ndec_nota"].Value); }
-                if (rs.Fields["pg_ndec_ptje"].ActualSize > 0) { Corp.PorcentajeNumDecimales = Convert.ToInt32(rs.Fields["pg_ndec_ptje"].Value); }
+                if (rs.Fields["pg_ndec_ptje"].ActualSize > 0) { Corp.PuntajeNumDecimales = Convert.ToInt32(rs.Fields["pg_ndec_ptje"].Value); }
                 if (rs.Fields["pg_largo_id"].ActualSize > 0) { Corp.LargoID = Convert.ToInt32(rs.Fields["pg_largo_id"].Value); }
             }
 

@@ -160,11 +160,13 @@ namespace bratelin.Tests
         {
             Modal.Answer(f =>
             {
-                foreach (Control c in f.Controls)
-                {
-                    if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                        c.Text = path;
-                }
+                // Mono's dialog form knows its FileDialog; going to the file's folder first keeps a
+                // last folder remembered from another run (perhaps gone) out of the way.
+                for (Type t = f.GetType(); t != null; t = t.BaseType)
+                    foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                        if (fi.GetValue(f) is FileDialog)
+                            typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Invoke(fi.GetValue(f), new object[] { path });
                 ((Button)f.AcceptButton).PerformClick();
             });
         }

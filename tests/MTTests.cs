@@ -476,6 +476,15 @@ namespace bratelin.Tests
             screen.nud_ptjmax.Value = max;
             Application.DoEvents();
             Assert.Equal(max, Convert.ToDecimal(TestDb.Scalar("select pg_puntaje_max from pg_parametros_generales order by pg_id limit 1")));
+            screen.nud_ptjdec.Value = 2;
+            screen.nud_pcdec.Value = 1;
+            Application.DoEvents();
+            Leave();
+
+            // the score and percentage decimals come back where they were set
+            screen = Open<MT_Parametros>();
+            Assert.Equal(2, screen.nud_ptjdec.Value);
+            Assert.Equal(1, screen.nud_pcdec.Value);
             Leave();
         }
 

@@ -18,7 +18,7 @@ namespace bratelin.Tests
             GlobalParams.dbname = "bratelin";
             GlobalParams.user = "bratelin";
             GlobalParams.pass = "bratelin";
-            GlobalParams.AppPath = Path.GetDirectoryName(typeof(TestDb).Assembly.Location);   // the runner's folder under -noappdomain
+            GlobalParams.AppPath = Path.GetDirectoryName(new Uri(typeof(TestDb).Assembly.CodeBase).LocalPath);   // not BaseDirectory (the runner's folder under -noappdomain) nor Location (the shadow copy, without reports.exe)
         }
 
         public static object Scalar(string sql, params object[] args)
@@ -53,6 +53,8 @@ namespace bratelin.Tests
     {
         private static readonly System.Collections.Generic.Queue<Action<Form>> answers = new System.Collections.Generic.Queue<Action<Form>>();
         private static Timer timer;
+        private static Form seen;
+        private static DateTime seenAt;
 
         public static void Answer(Action<Form> answer)
         {
@@ -64,14 +66,24 @@ namespace bratelin.Tests
                 {
                     if (answers.Count == 0)
                         return;
+                    // the first modal window, answered once it has been up a while: Mono's file
+                    // dialogs list their folder on a worker thread that fails if the dialog is already gone
+                    Form top = null;
                     foreach (Form f in Application.OpenForms)
+                        if (top == null && f.Modal && f.Visible)
+                            top = f;
+                    if (top == null)
+                        return;
+                    if (top != seen)
                     {
-                        if (f.Modal && f.Visible)
-                        {
-                            answers.Dequeue()(f);
-                            return;
-                        }
+                        seen = top;
+                        seenAt = DateTime.Now;
                     }
+                    int wait = top.GetType().Namespace == "System.Windows.Forms" ? 1000 : 200;
+                    if ((DateTime.Now - seenAt).TotalMilliseconds < wait)
+                        return;
+                    seen = null;
+                    answers.Dequeue()(top);
                 };
             }
             timer.Start();
