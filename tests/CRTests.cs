@@ -122,7 +122,6 @@ namespace bratelin.Tests
             TestDb.Use();
             GlobalParams.UserID = e.usu;
             GlobalParams.UserProfile = 1;
-            GlobalParams.Registered = true;
             Modal.Clear();
             Main_FormManager mf = Main_FormManager.GetInstance();
             if (mf.main == null)

@@ -72,7 +72,6 @@ namespace bratelin.Tests
         private static T Open<T>() where T : Form
         {
             GlobalParams.UserID = AdminID();
-            GlobalParams.Registered = true;
             Modal.Clear();
             Main_FormManager fm = Main_FormManager.GetInstance();
             if (fm.main == null)

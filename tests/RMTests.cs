@@ -50,7 +50,6 @@ namespace bratelin.Tests
             TestDb.Use();
             Directory.SetCurrentDirectory(GlobalParams.AppPath);
             GlobalParams.UserID = Id("select min(usu_id) from usu_usuario");
-            GlobalParams.Registered = true;
 
             Exam x = new Exam();
             x.Frm = Id("insert into frm_formulario (frm_nombre, frm_fecha_gen, frm_fecha_rend, usu_id, frm_largo_id, frm_tipo) values ('rm', now(), now(), ?, 8, 2) returning frm_id", (int)GlobalParams.UserID);

@@ -43,13 +43,12 @@ namespace bratelin.Tests
             TestDb.Use();
             long admin = TestDb.Count("select usu_id from usu_usuario where usu_login = 'admin'");
             TestDb.Exec("delete from preu_preferencias_usuario_usu_usuario where usu_id = ? and preu_id = 2", (int)admin);
-            GlobalParams.Registered = false;
-            GlobalParams.TrialDaysLeft = 30;
+            int nags = Modal.Nags;
 
             // the administrator is asked which user to work as, then the trial nag shows
             Modal.Answer(f => { Assert.IsType<Suplantador>(f); f.DialogResult = DialogResult.OK; });
-            Modal.Answer(f => { Assert.IsType<PopDemo>(f); f.DialogResult = DialogResult.Cancel; });
             Login login = LogIn("admin", "admin");
+            Assert.Equal(nags + 1, Modal.Nags);
             Main main = Main_FormManager.GetInstance().main;
             Assert.True(main.Visible);
             Assert.False(login.Visible);
@@ -60,7 +59,6 @@ namespace bratelin.Tests
 
             // a second show of the main window seeds nothing more
             main.Hide();
-            Modal.Answer(DialogResult.Cancel);
             main.Show();
             Application.DoEvents();
             Assert.Equal(seeded, TestDb.Count(SeededRows));

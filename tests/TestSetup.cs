@@ -19,6 +19,10 @@ namespace bratelin.Tests
             GlobalParams.user = "bratelin";
             GlobalParams.pass = "bratelin";
             GlobalParams.AppPath = Path.GetDirectoryName(new Uri(typeof(TestDb).Assembly.CodeBase).LocalPath);   // not BaseDirectory (the runner's folder under -noappdomain) nor Location (the shadow copy, without reports.exe)
+            // as on a trial copy with its days left: the nag shows and is answered with Continue
+            GlobalParams.Registered = false;
+            GlobalParams.TrialDaysLeft = GlobalParams.MaxTrialDays;
+            Modal.Start();
         }
 
         public static object Scalar(string sql, params object[] args)
@@ -56,14 +60,29 @@ namespace bratelin.Tests
         private static Form seen;
         private static DateTime seenAt;
 
+        /// <summary>How many trial nags (PopDemo) were shown and continued.</summary>
+        public static int Nags;
+
         public static void Answer(Action<Form> answer)
         {
             answers.Enqueue(answer);
+            Start();
+        }
+
+        public static void Start()
+        {
             if (timer == null)
             {
                 timer = new Timer { Interval = 50 };
                 timer.Tick += delegate
                 {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is PopDemo && f.Visible)
+                        {
+                            Nags++;
+                            ((Button)typeof(PopDemo).GetField("bt_ok", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                            return;
+                        }
                     if (answers.Count == 0)
                         return;
                     // the first modal window, answered once it has been up a while: Mono's file
