@@ -125,9 +125,12 @@ namespace bratelin
                     // The image is loaded from a copy of the bytes in memory, so the file is not
                     // held open when File.Replace swaps in the resized version.
                     System.Drawing.Image mImg = System.Drawing.Image.FromStream(new MemoryStream(File.ReadAllBytes(filename)));
-                    mImg.Save(filename+".tmp",System.Drawing.Imaging.ImageFormat.Bmp);
+                    // Saved through a stream: System.Drawing under Mono takes a path with backslashes literally.
+                    using (FileStream tmpfs = new FileStream(filename + ".tmp", FileMode.Create))
+                        mImg.Save(tmpfs,System.Drawing.Imaging.ImageFormat.Bmp);
                     mImg = s.ResizeBitmap(mImg, 50);
-                    mImg.Save(filename+".tmp",System.Drawing.Imaging.ImageFormat.Bmp);
+                    using (FileStream tmpfs = new FileStream(filename + ".tmp", FileMode.Create))
+                        mImg.Save(tmpfs,System.Drawing.Imaging.ImageFormat.Bmp);
                     mImg.Dispose();
                     File.Replace(filename + ".tmp", filename, null, true);
                 

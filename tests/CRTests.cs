@@ -1,11 +1,14 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using BratelinStubs;
 using bratelin.CR_Wizard;
 using Xunit;
 
@@ -125,9 +128,7 @@ namespace bratelin.Tests
             Modal.Clear();
             Main_FormManager mf = Main_FormManager.GetInstance();
             if (mf.main == null)
-                mf.main = new Main();
-            if (mf.closewarning == null)
-                mf.closewarning = new CloseWarning();
+                mf.LoadForms();
             mf.main.WizardOpened = 0;
             Press(mf.main, "bt_CR_Click");
             Assert.Equal(4, mf.main.WizardOpened);
@@ -167,6 +168,29 @@ namespace bratelin.Tests
                             typeof(FileDialog).GetMethod("SetFileAndDirectory", BindingFlags.Instance | BindingFlags.NonPublic)
                                 .Invoke(fi.GetValue(f), new object[] { path });
                 ((Button)f.AcceptButton).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Answers the Open dialog a pop-up opens by typing the file into Mono's dialog. The pop-up stays
+        /// the first modal window, so the dialog is the last one; it is answered after some rounds (about
+        /// a second), once Mono has listed its folder.
+        /// </summary>
+        private static void OpenFile(string path, int rounds = 0)
+        {
+            Modal.Answer(top =>
+            {
+                Form dlg = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
+                FieldInfo owner = dlg == null ? null : dlg.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic);
+                FileDialog d = owner == null ? null : owner.GetValue(dlg) as FileDialog;
+                if (d == null || rounds < 5)
+                {
+                    OpenFile(path, d == null ? 0 : rounds + 1);
+                    return;
+                }
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                ((Control)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(d)).Text = path;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(d)).PerformClick();
             });
         }
 
@@ -276,6 +300,37 @@ namespace bratelin.Tests
 
             Press(M.cr_saveres, "bt_next_Click");
             Finish();
+        }
+
+        [Fact]
+        public void Job1_TheKeyIsImportedFromASheetFile()
+        {
+            Exam e = Seed(2);
+            // a sheet of the exam's form marked with the key: B on question 1, C on question 2
+            SheetData d = new SheetData { Code = e.fm.ToString().PadLeft(10, '0'), IdLen = 8, Closed = 2, Opc = new[] { 3, 3 } };
+            string bmp = TempFile(".bmp");
+            using (Bitmap b = SheetLayout.Render(d, 200, new[] { SheetLayout.ClosedMark(d, 1, 1), SheetLayout.ClosedMark(d, 2, 2) }))
+                b.Save(bmp, ImageFormat.Bmp);
+
+            Start(e, b => b.rb_res);
+            PickExam(e);
+            WaitFor(() => M.cr_rubric.Visible);
+            // the pop-up's Import runs from its own loop, so the file dialog it opens gets the next answer
+            Modal.Answer(f => f.BeginInvoke((MethodInvoker)delegate { ((CR_PopImport)f).rb_2.Checked = true; ((CR_PopImport)f).bt_import.PerformClick(); }));
+            OpenFile(bmp);
+            Press(M.cr_rubric, "bt_import_Click");
+            File.Delete(bmp);
+            ListViewItem[] rows = M.cr_rubric.lvw_form.Items.Cast<ListViewItem>().ToArray();
+            Assert.Equal(new[] { "B", "C" }, rows.Select(r => r.SubItems[2].Text).ToArray());
+            Assert.Equal(new object[] { e.op[0, 1], e.op[1, 2] }, rows.Select(r => r.SubItems[2].Tag).ToArray());
+
+            // Next stores it as the options' values
+            Press(M.cr_rubric, "bt_next_Click");
+            WaitFor(() => M.cr_pondera.Visible);
+            Assert.Equal(2, TestDb.Count("select count(*) from op_opcion where op_id in (?, ?) and op_valor = 100", (int)e.op[0, 1], (int)e.op[1, 2]));
+            Assert.Equal(2, TestDb.Count("select count(*) from op_opcion where preg_id in (?, ?) and op_valor > 0", (int)e.q[0], (int)e.q[1]));
+            Modal.Answer(DialogResult.Yes);
+            M.cr_pondera.Close();
         }
 
         [Fact]
