@@ -186,30 +186,8 @@ namespace bratelin
 
         public void SetStep(Form frm, string[] flow, Int32 step)
         {
-            frm.Controls["lb_steptitle"].Text = flow[0];
-            for (Int32 i = 1; i <= step; i++)
-            {
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Text = flow[i];
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Enabled = true;
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Visible = true;
-                frm.Controls["pb_star_en" + Convert.ToString(i - 1)].Visible = true;
-                frm.Controls["pb_star_dis" + Convert.ToString(i - 1)].Visible = false;
-            }
-            for (Int32 i = step + 1; i <= flow.GetUpperBound(0); i++)
-            {
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Text = flow[i];
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Enabled = false;
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Visible = true;
-                frm.Controls["pb_star_en" + Convert.ToString(i - 1)].Visible = false;
-                frm.Controls["pb_star_dis" + Convert.ToString(i - 1)].Visible = true;
-            }
-            for (Int32 i = flow.GetUpperBound(0) + 1; i <= StepNumber; i++)
-            {
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Enabled = false;
-                frm.Controls["lb_step" + Convert.ToString(i - 1)].Visible = false;
-                frm.Controls["pb_star_en" + Convert.ToString(i - 1)].Visible = false;
-                frm.Controls["pb_star_dis" + Convert.ToString(i - 1)].Visible = false;
-            }
+            // The step column is drawn exactly as in the RM wizard.
+            RM_FormManager.GetInstance().SetStep(frm, flow, step);
         }
 
         public bool CloseWarning(Form frm)
@@ -450,73 +428,8 @@ namespace bratelin
 
         public void LoadSteps(Int32 tot, Form frm)
         {
-            Int32 FontSize = 9;
-            Int32 ST_W = 170;
-            Int32 ST_X = 12;
-            Int32 ST_Y = 68;
-
-            Int32 SS_W = 170;
-            Int32 SS_X = 12;
-            Int32 SS_Y = 96;
-            Int32 SS_H = 24;
-
-            Int32 SSS_Y = 23;
-            Int32 SSS_X = 12;
-            Int32 SSS_H = 15;
-            Int32 SSS_MR = 5;
-
-            SkinCrafter t = new SkinCrafter();
-
-            Label steptitle = new Label();
-            Label[] step = new Label[tot];
-            PictureBox[] star_en = new PictureBox[tot];
-            PictureBox[] star_dis = new PictureBox[tot];
-
-            t.SetCustomSkinWnd(steptitle.Handle.ToInt32(), "Steps", false);
-            steptitle.Top = ST_Y;
-            steptitle.Left = ST_X;
-            steptitle.Width = ST_W;
-            steptitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            steptitle.Visible = true;
-            steptitle.Font = new Font(steptitle.Font.Name, FontSize);
-            steptitle.Name = "lb_steptitle";
-            frm.Controls.Add(steptitle);
-
-            for (Int32 i = 0; i < tot; i++)
-            {
-                step[i] = new Label();
-                step[i].Top = SS_Y + (i * SS_H);
-                step[i].Left = SS_X;
-                step[i].Visible = true;
-                step[i].Font = new Font(step[i].Font.Name, FontSize);
-                step[i].AutoSize = false;
-                step[i].Width = SS_W;
-                step[i].Height = SS_H;
-                step[i].TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-                step[i].Name = "lb_step" + Convert.ToString(i);
-                t.SetCustomSkinWnd(step[i].Handle.ToInt32(), "Steps", false);
-                frm.Controls.Add(step[i]);
-
-                star_dis[i] = new PictureBox();
-                star_dis[i].Width = SSS_H;
-                star_dis[i].Height = SSS_H;
-                star_dis[i].Visible = false;
-                star_dis[i].Left = SSS_X + (i * (SSS_H + SSS_MR));
-                star_dis[i].Top = SSS_Y;
-                star_dis[i].Image = Properties.Resources.Star_disabled;
-                star_dis[i].Name = "pb_star_dis" + Convert.ToString(i);
-                frm.Controls.Add(star_dis[i]);
-
-                star_en[i] = new PictureBox();
-                star_en[i].Width = SSS_H;
-                star_en[i].Height = SSS_H;
-                star_en[i].Visible = false;
-                star_en[i].Left = SSS_X + (i * (SSS_H + SSS_MR));
-                star_en[i].Top = SSS_Y;
-                star_en[i].Image = Properties.Resources.Star_enabled;
-                star_en[i].Name = "pb_star_en" + Convert.ToString(i);
-                frm.Controls.Add(star_en[i]);
-            }
+            // The step column is drawn exactly as in the RM wizard.
+            RM_FormManager.GetInstance().LoadSteps(tot, frm);
         }
 
     }
