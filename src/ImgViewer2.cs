@@ -91,7 +91,9 @@ namespace bratelin
 
         private void ImgViewer_Resize(object sender, EventArgs e)
         {
-           
+            // The font scaling resizes the form inside InitializeComponent, before the constructor
+            // has measured the margins; that resize keeps the scaled designer layout.
+            if (!IsHandleCreated) return;
             pan_back.Width = this.Width - (left + right); pan_back.Left = left;
             pan_back.Height = this.Height - (top + bottom); pan_back.Top = top;
             pan_controls.Top = pan_back.Bottom + sepcont;

@@ -99,6 +99,8 @@ namespace bratelin
                 // SaveResults, the image viewer, bt_mod and the selection handler all read the
                 // sheet from it again later.
                 file = new FileStream(file_in_list, FileMode.Open,FileAccess.Read,FileShare.Read);
+                // An unreadable sheet or form code shows no form name.
+                subject = "";
 
                 if (Convert.ToInt64(Functions.GetFileLine(ref file, 1)) < 0)
                 {

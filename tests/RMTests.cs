@@ -249,20 +249,26 @@ namespace bratelin.Tests
             Start(false);
             ReadFiles(Sheet(x, dir, "v", "55555555"));
 
-            // the viewer gets the sheet image and the reader's output, whose mark positions it draws
-            // (the tick image itself is a blank stand-in here, so the drawing is not seen)
+            // the viewer gets the sheet image and the reader's output, whose marks it draws in green
             ListViewItem row = Row("55555555");
             string path = null;
             object marks = null;
             Size shown = Size.Empty;
+            Bitmap drawn = null;
+            Rectangle client = Rectangle.Empty, image = Rectangle.Empty, buttons = Rectangle.Empty;
             Modal.Answer(f =>
             {
                 ImgViewer2 v = f as ImgViewer2;
                 if (v != null)
                 {
+                    Func<string, Control> field = n => (Control)typeof(ImgViewer2).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(v);
                     path = v.Path;
                     marks = v.file;
-                    shown = ((PictureBox)typeof(ImgViewer2).GetField("pictureBox1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(v)).Image.Size;
+                    drawn = new Bitmap(((PictureBox)field("pictureBox1")).Image);
+                    shown = drawn.Size;
+                    client = v.ClientRectangle;
+                    image = field("pan_back").Bounds;
+                    buttons = field("pan_controls").Bounds;
                 }
                 f.Close();
             });
@@ -273,7 +279,13 @@ namespace bratelin.Tests
             using (Image pre = Image.FromStream(new MemoryStream(File.ReadAllBytes(path))))
                 Assert.Equal(pre.Size, shown);
             FileStream fs = (FileStream)marks;
-            Assert.Equal(2, Functions.GetFileLine(ref fs, 34).Split(',').Length);
+            string[] mark = Functions.GetFileLine(ref fs, 34).Split(',');
+            Assert.Equal(2, mark.Length);
+            Assert.Equal(Color.FromArgb(0, 170, 0).ToArgb(), drawn.GetPixel(int.Parse(mark[0]) + 6, int.Parse(mark[1]) + 1).ToArgb());
+            // the image panel and, below it, the zoom, fit and save buttons are inside the window
+            // (the image panel's right edge lies 7 px past the client area in the designer itself)
+            Assert.True(client.Contains(buttons), buttons + " in " + client);
+            Assert.True(image.Top >= 0 && image.Left >= 0 && image.Bottom <= buttons.Top, image + " above " + buttons);
             Cancel(Fm.rm_results);
         }
 
@@ -343,8 +355,24 @@ namespace bratelin.Tests
             Start(false);
             ReadFiles(blank, Sheet(x, dir, "ok", "40404040"));
 
+            // listed after a good sheet, it shows no form name: its files are renamed until the
+            // folder lists them after the good sheet's, and the list is read again
+            string bmp = Path.GetFileNameWithoutExtension(Row(RM_Locale.RM_RESULTS_ERRID).Tag.ToString());
+            string good = Path.GetFileNameWithoutExtension(Row("40404040").Tag.ToString());
+            string ftmp = Path.Combine(GlobalParams.AppPath, "data", "ftmp");
+            Func<string, int> listed = n => Array.FindIndex(Directory.GetFiles(Path.Combine(ftmp, "post")), f => Path.GetFileName(f) == n + ".txt");
+            for (int i = 0; listed(bmp) < listed(good); i++)
+            {
+                foreach (string f in Directory.GetFiles(Path.Combine(ftmp, "pre"), bmp + ".*").Concat(Directory.GetFiles(Path.Combine(ftmp, "post"), bmp + ".*")))
+                    File.Move(f, Path.Combine(Path.GetDirectoryName(f), "z" + i + Path.GetFileName(f)));
+                bmp = "z" + i + bmp;
+            }
+            Fm.rm_results.LoadResults();
+            Assert.Equal("rm", Row("40404040").SubItems[2].Text);
+
             ListViewItem bad = Row(RM_Locale.RM_RESULTS_ERRID);
             Assert.Equal(GEN_Locale.ERR_IMG_SIZE_WRONG, bad.SubItems[1].Text);
+            Assert.Equal("", bad.SubItems[2].Text);
             Assert.True(bad.Checked);
             Select(RM_Locale.RM_RESULTS_ERRID);
             Assert.False(Fm.rm_results.Controls["bt_mod"].Enabled);
