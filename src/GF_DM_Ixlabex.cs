@@ -106,7 +106,9 @@ namespace bratelin
 					int i;
 					// BinarySearch needs curso_id sorted ascending with Int64 elements.
 					// load_cursos keeps both rules by ordering by cur_id ASC and adding Int64
-					// values.
+					// values. The stored course's ciclo and sede are selected first, so that its
+					// list holds the course.
+					GF_DM_Mamut.select_ciclo_sede(conn_adodb, Convert.ToInt32(rs.Fields[5].Value), cb_ciclo, ciclo_id, cb_sede, sede_id);
 					i = curso_id.BinarySearch(Convert.ToInt64(rs.Fields[5].Value));
 
 					cb_curso.SelectedIndex = i;

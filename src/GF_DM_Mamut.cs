@@ -101,8 +101,9 @@ namespace bratelin
 
                 // Both sides must be boxed Int64: ArrayList.BinarySearch uses Comparer.Default,
                 // which cannot compare an Int64 with an Int32. It also needs curso_id in ascending
-                // cur_id order, which load_cursos gives through its "order by". The course is
-                // looked up only among those of the ciclo and sede currently selected.
+                // cur_id order, which load_cursos gives through its "order by". The stored
+                // course's ciclo and sede are selected first, so that its list holds the course.
+                select_ciclo_sede(conn, Convert.ToInt32(rs.Fields[5].Value), cb_ciclo, ciclo_id, cb_sede, sede_id);
                 idx = this.curso_id.BinarySearch(Convert.ToInt64(rs.Fields[5].Value));
                 cb_curso.SelectedIndex = idx;
                
@@ -113,6 +114,26 @@ namespace bratelin
 
             return 0;
 
+        }
+
+        /// <summary>
+        /// Selects the ciclo and sede of course cur_id in a data page's filters, which reloads its
+        /// course list. GF_DM_Ixlabex uses it too.
+        /// </summary>
+        internal static void select_ciclo_sede(ADODB.Connection conn, int cur_id, ComboBox cb_ciclo, System.Collections.ArrayList ciclo_id, ComboBox cb_sede, System.Collections.ArrayList sede_id)
+        {
+            ADODB.Command cmd = new ADODB.Command();
+            ADODB.Recordset rs = new ADODB.Recordset();
+            cmd.ActiveConnection = conn;
+            cmd.CommandText = "select cl_id, col_id from cur_curso where cur_id = ?";
+            cmd.Parameters.Append(cmd.CreateParameter("", ADODB.DataTypeEnum.adInteger, ADODB.ParameterDirectionEnum.adParamInput, 4, cur_id));
+            rs.Open(cmd, conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
+            if (!rs.EOF)
+            {
+                cb_ciclo.SelectedIndex = ciclo_id.IndexOf(rs.Fields[0].Value.ToString());
+                cb_sede.SelectedIndex = sede_id.IndexOf(rs.Fields[1].Value.ToString());
+            }
+            rs.Close();
         }
 
         public int init_filters()

@@ -69,10 +69,11 @@ namespace bratelin.Tests
         }
 
         /// <summary>
-        /// Test data: a user, a course on the first cycle and campus the data page shows, and two
-        /// bank questions (closed with 3 options, key op_valor 100; and open). Returns the course.
+        /// Test data: a user, a course on the first cycle and campus the data page shows (or, when
+        /// second, on the second cycle and second campus), and two bank questions (closed with 3
+        /// options, key op_valor 100; and open). Returns the course.
         /// </summary>
-        private static long Seed(out long closed, out long open)
+        private static long Seed(out long closed, out long open, bool second = false)
         {
             TestDb.Use();
             // a user of its own, so the form chooser's date range and the bank hold only these tests' data
@@ -84,11 +85,18 @@ namespace bratelin.Tests
                 TestDb.Exec("insert into corp_corporacion (corp_id, corp_nombre, corp_direccion, corp_fono) values (1, 'C', 'D', 'F')");
             if (TestDb.Count("select count(*) from pg_parametros_generales") == 0)
                 TestDb.Exec("insert into pg_parametros_generales (pg_largo_id) values (8)");
+            // cycles are listed newest first, campuses oldest first
+            long older = Id("insert into cl_ciclo (cl_nombre) values ('gf old') returning cl_id");
             long cl = Id("insert into cl_ciclo (cl_nombre) values ('gf') returning cl_id");
-            if (TestDb.Count("select count(*) from col_colegio") == 0)
+            while (TestDb.Count("select count(*) from col_colegio") < 2)
                 TestDb.Exec("insert into col_colegio (col_nombre) values ('gf')");
             long col = Id("select min(col_id) from col_colegio");
-            long cur = Id("insert into cur_curso (cur_nombre, cl_id, col_id) values ('gf 1', ?, ?) returning cur_id", (int)cl, (int)col);
+            if (second)
+            {
+                cl = older;
+                col = Id("select min(col_id) from col_colegio where col_id > ?", (int)col);
+            }
+            long cur = Id("insert into cur_curso (cur_nombre, cl_id, col_id) values (?, ?, ?) returning cur_id", second ? "gf second" : "gf 1", (int)cl, (int)col);
             TestDb.Exec("insert into usu_usuario_cur_curso (usu_id, cur_id) values (?, ?)", (int)GlobalParams.UserID, (int)cur);
 
             closed = Question(3);
@@ -151,6 +159,14 @@ namespace bratelin.Tests
             Assert.True(page.Visible);
             page.lv_list.Items[frm.ToString()].Selected = true;
             Click(page, "bt_next");
+        }
+
+        /// <summary>The data page has kept the stored course, and the answer sheet in pdf names it.</summary>
+        private static void AssertCourse(long cur, ComboBox cb_curso, System.Collections.ArrayList curso_id, string pdf)
+        {
+            Assert.Equal(cur, (long)curso_id[cb_curso.SelectedIndex]);
+            Assert.Equal("gf second", cb_curso.Text);
+            Assert.Contains("gf second", OutsideProgramsTests.PdfText(pdf));
         }
 
         private static void Finish()
@@ -225,7 +241,7 @@ namespace bratelin.Tests
         public void MamutCloneKeepsTheStoredFormAndSavesItUnderANewId()
         {
             long closed, open;
-            long cur = Seed(out closed, out open);
+            long cur = Seed(out closed, out open, true);
             long stored = StoredForm(1, cur, 2, closed, open);
             SetPrintPref(0);
             string dir = NewDir();
@@ -233,7 +249,7 @@ namespace bratelin.Tests
             Start(true, p => p.rb_clone);
             Choose(stored);
 
-            // the data page keeps the stored course, id length and corporate flag
+            // the data page keeps the stored course (of the second cycle and campus), id length and corporate flag
             GF_DM_Mamut dm = Fm.gf_dm_mamut;
             Assert.True(dm.Visible);
             Assert.Equal("stored", dm.tb_ftitle.Text);
@@ -269,6 +285,7 @@ namespace bratelin.Tests
             Assert.Equal(TestDb.Count("select min(op_id) from pof_pos_opcion_form where frm_id = ? and pof_pos = 3", (int)stored),
                          TestDb.Count("select min(op_id) from pof_pos_opcion_form where frm_id = ? and pof_pos = 3", (int)frm));
             Assert.Equal(4, Directory.GetFiles(dir, "*.pdf").Length);
+            AssertCourse(cur, dm.cb_curso, dm.curso_id, Directory.GetFiles(dir, "*" + Loc("GF_VISTAPREVIA_PDF_FILE_FORM_SUFX") + ".pdf")[0]);
             Finish();
         }
 
@@ -276,7 +293,14 @@ namespace bratelin.Tests
         public void MamutPrintRemakesThePdfsWithoutWriting()
         {
             long closed, open;
-            long cur = Seed(out closed, out open);
+            long cur = Seed(out closed, out open, true);
+            // the first question's statement has an image as well as its text
+            using (MemoryStream png = new MemoryStream())
+            {
+                new System.Drawing.Bitmap(256, 128).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                long img = Id("insert into img_imagen (img_file) values (?) returning img_id", png.ToArray());
+                TestDb.Exec("insert into glpr_glosa_pregunta_img_imagen (glpr_id, img_id) select glpr_id, ? from glpr_glosa_pregunta where preg_id = ?", (int)img, (int)closed);
+            }
             long stored = StoredForm(1, cur, 2, closed, open);
             SetPrintPref(0);
             string dir = NewDir();
@@ -290,6 +314,12 @@ namespace bratelin.Tests
 
             Assert.Equal(forms, TestDb.Count("select count(*) from frm_formulario"));
             Assert.Equal(4, Directory.GetFiles(dir, "*.pdf").Length);
+            AssertCourse(cur, Fm.gf_dm_mamut.cb_curso, Fm.gf_dm_mamut.curso_id, Directory.GetFiles(dir, "*" + Loc("GF_VISTAPREVIA_PDF_FILE_FORM_SUFX") + ".pdf")[0]);
+            // each question is numbered once
+            string booklet = OutsideProgramsTests.PdfText(Directory.GetFiles(dir, "*" + Loc("GF_VISTAPREVIA_PDF_FILE_TEST_SUFX") + ".pdf")[0]);
+            Assert.Contains("1. ", booklet);
+            Assert.Contains("2. Q", booklet);
+            Assert.DoesNotContain("3. ", booklet);
             Finish();
         }
 
@@ -347,7 +377,7 @@ namespace bratelin.Tests
         public void IxlabexCloneSavesTheStoredItemsUnderANewId()
         {
             long closed, open;
-            long cur = Seed(out closed, out open);
+            long cur = Seed(out closed, out open, true);
             long stored = StoredForm(2, cur, 1, open, closed);
             SetPrintPref(0);
             string pdf = Path.Combine(NewDir(), "sheet.pdf");
@@ -367,7 +397,7 @@ namespace bratelin.Tests
             Assert.NotEqual(stored, frm);
             Assert.Equal("3,6", TestDb.Scalar("select string_agg(p.fp_id::text, ',' order by b.fpf_pos) from fm_forma_preg_pregunta_frm_formulario b join preg_pregunta p on p.preg_id = b.preg_id where b.frm_id = ?", (int)frm));
             Assert.Equal(1, TestDb.Count("select count(distinct grp_id) from preg_pregunta_frm_formulario where frm_id in (?, ?)", (int)frm, (int)stored));
-            Assert.True(File.Exists(pdf));
+            AssertCourse(cur, Fm.gf_dm_ixlabex.cb_curso, Fm.gf_dm_ixlabex.curso_id, pdf);
             Finish();
         }
 
@@ -375,7 +405,7 @@ namespace bratelin.Tests
         public void IxlabexPrintRemakesTheSheetWithoutWriting()
         {
             long closed, open;
-            long cur = Seed(out closed, out open);
+            long cur = Seed(out closed, out open, true);
             long stored = StoredForm(2, cur, 1, closed, open);
             SetPrintPref(0);
             string pdf = Path.Combine(NewDir(), "sheet.pdf");
@@ -387,7 +417,7 @@ namespace bratelin.Tests
             Click(Fm.gf_vistaprevia, "bt_save");
 
             Assert.Equal(forms, TestDb.Count("select count(*) from frm_formulario"));
-            Assert.True(File.Exists(pdf));
+            AssertCourse(cur, Fm.gf_dm_ixlabex.cb_curso, Fm.gf_dm_ixlabex.curso_id, pdf);
             Finish();
         }
 

@@ -24,7 +24,7 @@ namespace bratelin.Tests
         }
 
         /// <summary>The texts the PDF shows: its uncompressed "(...) Tj" strings, joined by spaces.</summary>
-        private static string PdfText(string path)
+        internal static string PdfText(string path)
         {
             StringBuilder sb = new StringBuilder();
             foreach (Match m in Regex.Matches(Cp1252.GetString(File.ReadAllBytes(path)), @"\(((?:\\.|[^\\)])*)\)\s*Tj"))
