@@ -271,6 +271,8 @@ namespace bratelin.Tests
             Assert.Equal("B", TestDb.Scalar("select op_glosa from op_opcion where preg_id = ? and op_valor = 100", q));
             Assert.Equal(3, Id("select count(*) from op_opcion where preg_id = ?", q));
             Assert.Equal(1, Id("select count(*) from rom_romana where preg_id = ?", q));
+            // not in a series, so no passage
+            Assert.Equal(0, Id("select count(*) from sc_seccion_comun_preg_pregunta where preg_id = ?", q));
             Assert.Equal(Id("select clp_id from preg_pregunta_clp_clasif_preg where preg_id = ?", old),
                 Id("select clp_id from preg_pregunta_clp_clasif_preg where preg_id = ?", q));
         }

@@ -49,14 +49,14 @@ static class Test2Pdf
             pos += 16 + 200;
             if (type == 0)
                 Write(f[11] + " " + (qnum + 1) + " " + f[12] + " " + (qnum + series), 8, XFontStyleEx.Italic, 0);
-            int rom = 0, opc = 0;
+            int rom = 0, opc = 0, enunc = 0;
             for (int i = pos; i < pos + len; )
             {
                 byte elem = b[i++];
                 if (elem < 1 || elem > 4) continue;   // END_QST and anything else between elements
                 string prefix = "";
                 double indent = 0;
-                if (elem == 2) prefix = (++qnum) + ". ";
+                if (elem == 2 && enunc++ == 0) prefix = (++qnum) + ". ";   // a statement made of an image and a text is one question
                 if (elem == 3) { prefix = Roman(++rom) + ". "; indent = 20; }
                 if (elem == 4) { prefix = (char)('a' + opc++) + ") "; indent = 20; }
                 if (b[i] == 5)
