@@ -393,7 +393,7 @@ namespace bratelin
             // deleted objective. Objectives removed from the tree, with their whole subtree, are
             // absent from PARAM and are deleted here.
             stSql = "delete from preg_pregunta_obj_objetivo ";
-            stSql = stSql + "where obj_id in (select obj_id from obj_objetivo where obj_id not in (" + PARAM + ")) ";
+            stSql = stSql + "where obj_id in (select obj_id from obj_objetivo where niv_id = " + nivel.Value.ToString() + " and usu_id = " + GlobalParams.UserID.ToString() + " and obj_id not in (" + PARAM + ")) ";
 
             Cmd.ActiveConnection = cn;
             Cmd.CommandText = stSql;
@@ -629,6 +629,8 @@ namespace bratelin
             long ID = 0;
             CboxID nivel = (CboxID)cb_nivel.SelectedItem;
             ID = nivel.Value;
+            // The old level's nodes leave the tree, so none of them stays selected.
+            SelNode = null;
             GetNodes(GlobalParams.UserID, ID);
 
 

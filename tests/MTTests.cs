@@ -321,13 +321,31 @@ namespace bratelin.Tests
         [Fact]
         public void ObjectivesAreAddedForTheUserAndLevel()
         {
-            long level = NewLevel();
+            long level = NewLevel(), other = NewLevel();
+            // a question linked to an objective of the other level
+            long linked = TestDb.Count("insert into obj_objetivo (obj_nombre, niv_id, usu_id) values ('linked', ?, ?) returning obj_id", (int)other, (int)AdminID());
+            TestDb.Exec("insert into preg_pregunta_obj_objetivo (preg_id, obj_id) values (0, ?)", (int)linked);
             MT_Objetivos screen = Open<MT_Objetivos>();
+            TreeView tree = Field<TreeView>(screen, "tv_pond");
+            Action<TreeNode> mark = n => screen.GetType().GetMethod("tv_pond_MouseClick", All).Invoke(screen, new object[] { tree, new MouseEventArgs(MouseButtons.Left, 1, n.Bounds.Left + 2, n.Bounds.Top + 2, 0) });
+
+            // marked on the other level, then the level changes: the new objective is that level's
+            Select(Field<ComboBox>(screen, "cb_nivel"), other);
+            mark(tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "linked"));
             Select(Field<ComboBox>(screen, "cb_nivel"), level);
             string name = Unique("obj");
             AnswerOk<MT_ObjetivosPop>(p => { p.tx_nombre.Text = name; p.tx_descr.Text = "o"; });
             Click(screen, "bt_add");
             Assert.Equal(1, TestDb.Count("select count(*) from obj_objetivo where obj_nombre = ? and usu_id = ? and niv_id = ?", name, (int)AdminID(), (int)level));
+            long parent = TestDb.Count("select obj_id from obj_objetivo where obj_nombre = ?", name);
+            // saving this level keeps the other level's question links
+            Assert.Equal(1, TestDb.Count("select count(*) from preg_pregunta_obj_objetivo where obj_id = ?", (int)linked));
+
+            // one added under the node marked on this level
+            mark(tree.Nodes.Cast<TreeNode>().Single(n => n.Text == name));
+            AnswerOk<MT_ObjetivosPop>(p => { p.tx_nombre.Text = name + " child"; p.tx_descr.Text = "o"; });
+            Click(screen, "bt_add");
+            Assert.Equal(1, TestDb.Count("select count(*) from pob_parentesco_obj p join obj_objetivo o on o.obj_id = p.pob_hijo where p.pob_padre = ? and o.obj_nombre = ? and o.niv_id = ?", (int)parent, name + " child", (int)level));
             Leave();
         }
 
@@ -410,7 +428,7 @@ namespace bratelin.Tests
             long admin = AdminID();
             long level = NewLevel();
             string gloss = Unique("preg");
-            TestDb.Exec("insert into preg_pregunta (usu_id, preg_publica, preg_fecha_creacion) values (?, 0, now())", (int)admin);
+            TestDb.Exec("insert into preg_pregunta (usu_id, preg_publica, preg_fecha_creacion, fp_id, preg_fijar_pos) values (?, 0, now(), 6, 0)", (int)admin);
             long preg = TestDb.Count("select max(preg_id) from preg_pregunta");
             TestDb.Exec("insert into glpr_glosa_pregunta (glpr_glosa, preg_id) values (?, ?)", gloss, (int)preg);
 
@@ -418,6 +436,14 @@ namespace bratelin.Tests
             AnswerOk<MT_AdmPreguntasPop_SelFiltro>(s => Assert.True(s.isGet));
             Click(screen, "bt_obtener");
             ListViewItem item = screen.lvw_list.Items.Cast<ListViewItem>().First(i => i.Text.Contains(gloss));
+
+            // the question's preview, closed with OK, leaves Preferences usable
+            item.Selected = true;
+            bool previewed = false;
+            Modal.Answer(f => { previewed = f is GF_Wizard.GF_PregPreviewPop; Field<Button>(f, "bt_ok").PerformClick(); });
+            screen.GetType().GetMethod("lvw_list_DoubleClick", All).Invoke(screen, new object[] { screen.lvw_list, EventArgs.Empty });
+            Assert.True(previewed);
+            Assert.True(Main_FormManager.GetInstance().preferences.Enabled);
 
             item.Checked = true;
             Select(Field<ComboBox>(screen, "cb_dest"), 1);

@@ -104,6 +104,9 @@ namespace bratelin.GF_Wizard
 		{
 			this.Hide();
             e.Cancel = true;		
+			// Under Mono a modal window ended by Hide leaves the other windows disabled.
+			foreach (Form f in Application.OpenForms)
+				if (f != this) f.Enabled = true;
 		}
 
 		public int show_preview_pdf(Int64 qid)
