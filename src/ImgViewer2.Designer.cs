@@ -35,7 +35,7 @@ namespace bratelin
             this.pan_back.Controls.Add(this.pictureBox1);
             this.pan_back.Location = new System.Drawing.Point(8, 8);
             this.pan_back.Name = "pan_back";
-            this.pan_back.Size = new System.Drawing.Size(764, 491);
+            this.pan_back.Size = new System.Drawing.Size(757, 491);
             this.pan_back.TabIndex = 0;
             // 
             // pictureBox1

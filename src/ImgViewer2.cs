@@ -14,7 +14,7 @@ namespace bratelin
         Image imgOriginal;
         /// <summary>
         /// Records the designer margins around both panels so Resize can keep them fixed, e.g.
-        /// right = Width - 8 - 764.
+        /// right = Width - 8 - 757.
         /// </summary>
         public ImgViewer2()
         {

@@ -283,9 +283,8 @@ namespace bratelin.Tests
             Assert.Equal(2, mark.Length);
             Assert.Equal(Color.FromArgb(0, 170, 0).ToArgb(), drawn.GetPixel(int.Parse(mark[0]) + 6, int.Parse(mark[1]) + 1).ToArgb());
             // the image panel and, below it, the zoom, fit and save buttons are inside the window
-            // (the image panel's right edge lies 7 px past the client area in the designer itself)
             Assert.True(client.Contains(buttons), buttons + " in " + client);
-            Assert.True(image.Top >= 0 && image.Left >= 0 && image.Bottom <= buttons.Top, image + " above " + buttons);
+            Assert.True(client.Contains(image) && image.Bottom <= buttons.Top, image + " above " + buttons);
             Cancel(Fm.rm_results);
         }
 
