@@ -58,7 +58,7 @@ namespace bratelin
         public int file_to_img(string Path)
         {
             System.IO.FileStream imgStream = new System.IO.FileStream(Path, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            imgOriginal = System.Drawing.Image.FromStream(imgStream);
+            using (Image loaded = System.Drawing.Image.FromStream(imgStream)) imgOriginal = new Bitmap(loaded);
             imgStream.Close();
             return 0;
         }

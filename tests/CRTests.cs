@@ -80,7 +80,8 @@ namespace bratelin.Tests
             using (Bitmap bmp = new Bitmap(40, 30))
             using (MemoryStream ms = new MemoryStream())
             {
-                bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                // the reader stores its sheets as JPEG; a blank bitmap's JPEG is black
+                bmp.Save(ms, ImageFormat.Jpeg);
                 TestDb.Exec("insert into rpimg_respaldo_imagen (fm_id, alu_id, rpimg_file) values (?, ?, ?)", (int)e.fm, (int)alu, ms.ToArray());
             }
             return alu;
@@ -403,6 +404,16 @@ namespace bratelin.Tests
             {
                 ImgViewer2 v = Assert.IsType<ImgViewer2>(f);
                 shown = File.ReadAllBytes(v.Path);
+                // the stored sheet is seen in the window, at once and after Fit, not a white page
+                PictureBox pb = Field<PictureBox>(v, "pictureBox1");
+                for (int i = 0; i < 2; i++, Press(v, "bt_fit_Click"))
+                    using (Bitmap seen = new Bitmap(1, 1))
+                    using (Graphics g = Graphics.FromImage(seen))
+                    {
+                        pb.Refresh();
+                        g.CopyFromScreen(pb.PointToScreen(new Point(pb.Width / 2, pb.Height / 2)), Point.Empty, seen.Size);
+                        Assert.Equal(Color.Black.ToArgb(), seen.GetPixel(0, 0).ToArgb());
+                    }
                 f.Close();
             });
             Press(M.cr_audit, "lvw_form_DoubleClick");
