@@ -348,9 +348,9 @@ namespace bratelin
 				//	MODIFY A QUESTION FLUJO
 				if (ap_bifurca.rb_mod.Checked == true)
 				{
+					ap_seccom.load_qid(0);
 					if (ap_buscatext.chosen_qst.series_id != 0)
 					{
-						ap_seccom.load_qid(0);
 						ap_seccom.load_qid(ap_buscatext.chosen_qst.qid);
 					}
 					ap_enunc.load_qid(0);
@@ -441,9 +441,9 @@ namespace bratelin
 				//	MODIFY A QUESTION FLUJO
 				if (ap_bifurca.rb_mod.Checked == true)
 				{
+					ap_seccom.load_qid(0);
 					if (ap_buscatest.chosen_qst.series_id != 0)
 					{
-						ap_seccom.load_qid(0);
 						ap_seccom.load_qid(ap_buscatest.chosen_qst.qid);
 					}
 					ap_enunc.load_qid(0);

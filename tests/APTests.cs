@@ -252,10 +252,17 @@ namespace bratelin.Tests
         {
             string token = Token();
             int old = (int)Question("Old " + token, null, "rom:First premise", "A", "*B", "C");
+            Question("Serial " + token, "Passage " + token);
             Start();
             F.ap_bifurca.rb_mod.Checked = true;
             Next(F.ap_bifurca);
-            FindByText(token);
+            // a series question is picked first, and Back leaves its passage page
+            FindByText("Serial " + token);
+            Assert.Equal("Passage " + token, F.ap_seccom.rb_seccom.Text);
+            Click(F.ap_seccom, "bt_back_Click");
+            F.ap_buscatext.tb_text.Text = "Old " + token;
+            F.ap_buscatext.lv_pregs.Items[0].Selected = true;
+            Next(F.ap_buscatext);
             Assert.Equal("Old " + token, F.ap_enunc.rb_enunc.Text);
             F.ap_enunc.rb_enunc.Text = "New " + token;
             Next(F.ap_enunc);
@@ -271,7 +278,7 @@ namespace bratelin.Tests
             Assert.Equal("B", TestDb.Scalar("select op_glosa from op_opcion where preg_id = ? and op_valor = 100", q));
             Assert.Equal(3, Id("select count(*) from op_opcion where preg_id = ?", q));
             Assert.Equal(1, Id("select count(*) from rom_romana where preg_id = ?", q));
-            // not in a series, so no passage
+            // not in a series, so no passage, though a series question was picked before
             Assert.Equal(0, Id("select count(*) from sc_seccion_comun_preg_pregunta where preg_id = ?", q));
             Assert.Equal(Id("select clp_id from preg_pregunta_clp_clasif_preg where preg_id = ?", old),
                 Id("select clp_id from preg_pregunta_clp_clasif_preg where preg_id = ?", q));
