@@ -114,9 +114,9 @@ namespace bratelin
 			string SQL = "select count(a.preg_id) ";
 			SQL += "from preg_pregunta a ";
 			SQL += "left join cadpre_caducidad_pregunta b ";
-			SQL += "on a.usu_id=" + GlobalParams.UserID + " ";
-			SQL += "and a.preg_id=b.preg_id ";
-			SQL += "where b.preg_id is null ";
+			SQL += "on a.preg_id=b.preg_id ";
+			SQL += "where a.usu_id=" + GlobalParams.UserID + " ";
+			SQL += "and b.preg_id is null ";
 			
 			recordset.Open(SQL, connection,CursorTypeEnum.adOpenStatic,LockTypeEnum.adLockOptimistic,-1);
 
