@@ -166,6 +166,11 @@ namespace bratelin
             rec.Open(query, cnn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
             string fm_id = rec.Fields[0].Value.ToString();
             rec.Close();
+            if (fm_id == "")
+            {
+                cnn.Close();
+                return 0;
+            }
 
             query = "select a.preg_id,c.glpr_glosa ";
             query += "from fm_forma_preg_pregunta_frm_formulario a ";
@@ -177,7 +182,7 @@ namespace bratelin
             query += "on c.preg_id=a.preg_id ";
             // The left join keeps every question. Under ONLY_SERIES, the where clause then drops
             // questions that have no row in sc_seccion_comun_preg_pregunta.
-            query += "left join sc_seccion_comun_preg_pregunta d ";
+            query += "left join (select distinct preg_id from sc_seccion_comun_preg_pregunta) d ";
             query += "on a.preg_id=d.preg_id ";
 
             if (filter == filter_mode.ONLY_SERIES)
@@ -240,6 +245,10 @@ namespace bratelin
             // until one is chosen again.
             cb_curso.Items.Clear();
             curso_id.Clear();
+            lv_tests.Items.Clear();
+            test_id.Clear();
+            lv_pregs.Items.Clear();
+            preg_id.Clear();
             string query;
             // Only courses of the current user that belong to the selected cycle.
             query = "select b.cur_nombre,b.cur_id ";
