@@ -177,7 +177,8 @@ namespace bratelin
             rs.Open(query, cn, CursorTypeEnum.adOpenStatic
                 , LockTypeEnum.adLockOptimistic, -1);
             // An image is loaded only when exactly one row matches; with zero or several rows the
-            // picture box keeps whatever it showed before.
+            // picture box is left empty.
+            this.pb_enunc.Image = null;
             if (rs.RecordCount == 1)
             {
                 byte[] imgarr = (byte[])rs.Fields["img_file"].Value;                
@@ -267,7 +268,10 @@ namespace bratelin
         {
             FileStream fs = new FileStream(QSTV1_Misc.img_buf_fname,
                 FileMode.Open, FileAccess.Read, FileShare.Read);
-            pb_enunc.Image = Image.FromStream(fs);
+            using (Image tmp = Image.FromStream(fs))
+            {
+                pb_enunc.Image = new Bitmap(tmp);
+            }
             fs.Close();
             return 0;
         }
