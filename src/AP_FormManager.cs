@@ -285,7 +285,7 @@ namespace bratelin
 				{
 					// This is read on the modify and delete paths too. ap_addbifurca keeps its
 					// last choice even when that path was not taken this time.
-					if (ap_addbifurca.rb_to_serie.Checked == true)
+					if (ap_bifurca.rb_add.Checked == true && ap_addbifurca.rb_to_serie.Checked == true)
 						ap_buscatest.set_filter(AP_BuscaTest.filter_mode.ONLY_SERIES);
 					else
 						ap_buscatest.set_filter(AP_BuscaTest.filter_mode.ALL_QSTS);
@@ -298,7 +298,7 @@ namespace bratelin
 
 				if (ap_buscabifurca.rb_text.Checked == true)
 				{
-					if (ap_addbifurca.rb_to_serie.Checked == true)
+					if (ap_bifurca.rb_add.Checked == true && ap_addbifurca.rb_to_serie.Checked == true)
 						ap_buscatext.set_filter(AP_BuscaText.filter_mode.ONLY_SERIES);
 					else
 						ap_buscatext.set_filter(AP_BuscaText.filter_mode.ALL_QSTS);
@@ -749,7 +749,7 @@ namespace bratelin
 			{
 				// The search choice is reached from ap_addbifurca only on the add-to-series path.
 				// Otherwise it was reached from ap_bifurca.
-				if (ap_addbifurca.rb_to_serie.Checked == true)
+				if (ap_bifurca.rb_add.Checked == true && ap_addbifurca.rb_to_serie.Checked == true)
 				{
 					ap_addbifurca.Left = frm.Left;
 					ap_addbifurca.Top = frm.Top;
