@@ -169,7 +169,11 @@ namespace bratelin {
             this.is_selection = false;
             // The unveiled original goes back into the picture box before the crop, so scale_img
             // below reads pixels without the white overlay.
+            Image shown = this.pb_src.Image;
             this.pb_src.Image = this.orig_bmp;
+            if (shown != null && shown != this.orig_bmp) {
+                shown.Dispose();
+            }
             this.pb_src.Invalidate();
 
             // Swapping the corners so start_sel is the top-left keeps the Rectangle's width and
@@ -238,7 +242,11 @@ namespace bratelin {
             graphics.FillRectangle(brush, rectC);
             graphics.FillRectangle(brush, rectD);
             
+            Image previous = this.pb_src.Image;
             this.pb_src.Image = cloned;
+            if (previous != null && previous != this.orig_bmp) {
+                previous.Dispose();
+            }
 
             graphics.Dispose();
         }
@@ -295,12 +303,25 @@ namespace bratelin {
                 openFileDialog1.FileName != "") {
 
                 // Image.FromFile keeps the file open while the image is alive.
-                this.pb_src.Image = Image.FromFile(openFileDialog1.FileName);
-                // The picture box is sized to the image so mouse coordinates equal image pixel
-                // coordinates, which the clamping and cropping rely on.
-                this.pb_src.Width = pb_src.Image.Width;
-                this.pb_src.Height = pb_src.Image.Height;
-                this.orig_bmp = (Bitmap)this.pb_src.Image;
+                Image loaded = null;
+                try {
+                    loaded = Image.FromFile(openFileDialog1.FileName);
+                } catch (Exception) {
+                    loaded = null;
+                }
+                if (loaded != null && !(loaded is Bitmap)) {
+                    Bitmap converted = new Bitmap(loaded);
+                    loaded.Dispose();
+                    loaded = converted;
+                }
+                if (loaded != null) {
+                    this.pb_src.Image = loaded;
+                    // The picture box is sized to the image so mouse coordinates equal image pixel
+                    // coordinates, which the clamping and cropping rely on.
+                    this.pb_src.Width = pb_src.Image.Width;
+                    this.pb_src.Height = pb_src.Image.Height;
+                    this.orig_bmp = (Bitmap)this.pb_src.Image;
+                }
             }
 
             this.BringToFront();
