@@ -91,6 +91,16 @@ namespace bratelin
             sql += "on a.preg_id=" + qid + " ";
             sql += "and a.sc_id=b.sc_id ";
             rsmain.Open(sql, con, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
+            if (rsmain.EOF)
+            {
+                rsmain.Close();
+                con.Close();
+                this.rb_seccom.Text = "";
+                this.pb_seccom.Image = null;
+                this.seccom_id = 0;
+                this.modified = 0;
+                return;
+            }
             // The same sc_id string also selects the image in the next query.
             string sc_id = rsmain.Fields[0].Value.ToString();
             this.seccom_id = Convert.ToInt64(sc_id);
@@ -105,7 +115,7 @@ namespace bratelin
             sql += "and a.img_id=b.img_id";
             rsmain.Open(sql, con, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
             // Only exactly one linked image is shown; with none or several rows the picture box
-            // keeps its current image.
+            // is cleared.
             if (rsmain.RecordCount == 1)
             {
                 byte[] imgdata;
@@ -115,6 +125,10 @@ namespace bratelin
                 // reads the image from there.
                 System.IO.File.WriteAllBytes(QSTV1_Misc.img_buf_fname, imgdata);
                 this.file_to_img();
+            }
+            else
+            {
+                this.pb_seccom.Image = null;
             }
             rsmain.Close();
 
@@ -177,7 +191,10 @@ namespace bratelin
         public int file_to_img()
         {
             FileStream fs = new FileStream(QSTV1_Misc.img_buf_fname, FileMode.Open, FileAccess.Read);
-            this.pb_seccom.Image = Image.FromStream(fs);
+            using (Image tmp_img = Image.FromStream(fs))
+            {
+                this.pb_seccom.Image = new Bitmap(tmp_img);
+            }
             fs.Close();
 
             return 0;
