@@ -179,7 +179,7 @@ namespace bratelin
                 byte [] imgBinario = (byte []) oRS.Fields["rpimg_file"].Value;
 
                 /* Append current type extension to tmp file */
-                Path = System.IO.Path.GetFileNameWithoutExtension(Path) + "." + GetImageMimeType(imgBinario);
+                Path = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Path), System.IO.Path.GetFileNameWithoutExtension(Path) + "." + GetImageMimeType(imgBinario));
                 System.IO.File.WriteAllBytes(Path, imgBinario);
                 oRS.MoveNext();
             }
