@@ -60,7 +60,7 @@ namespace bratelin
             ListViewItem item1;
 
             String[] nom = NOMBRE.Split(' ');
-            String[] id = IDENTIFICADOR.Split(' ');
+            String[] id = IDENTIFICADOR.Trim().Split(' ');
 
             // Open the connection
             Conn.Open(GlobalParams.ConnStr, null, null, 0);
