@@ -170,6 +170,7 @@ namespace bratelin
         private void SetParent(ref TreeNode HIJO)
         {
             int NUMMARCAS = 0;
+            int NUMCOMPLETAS = 0;
 
             // A root has no parent, which ends the recursion.
             if (HIJO.Level <= 0) return;
@@ -179,9 +180,11 @@ namespace bratelin
                 if ((t.ImageIndex == Convert.ToInt32(Marca.Marcado)) || 
                     (t.ImageIndex == Convert.ToInt32(Marca.Semimarcado)))
                     NUMMARCAS++;
+                if (t.ImageIndex == Convert.ToInt32(Marca.Marcado))
+                    NUMCOMPLETAS++;
             }
 
-            if (NUMMARCAS == HIJO.Parent.Nodes.Count)
+            if (NUMCOMPLETAS == HIJO.Parent.Nodes.Count)
             {
                 HIJO.Parent.ImageIndex = Convert.ToInt32(Marca.Marcado);
                 HIJO.Parent.SelectedImageIndex = Convert.ToInt32(Marca.Marcado);
