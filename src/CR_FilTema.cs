@@ -148,6 +148,7 @@ namespace bratelin
         private void SetParent(ref TreeNode HIJO)
         {
             int Marcados = 0;
+            int Completos = 0;
             // Root nodes have no parent, which ends the recursion.
             if (HIJO.Level <= 0)
             {
@@ -160,9 +161,13 @@ namespace bratelin
                 {
                     Marcados++;
                 }
+                if (node.ImageIndex == Convert.ToInt32(Marca.Marcado))
+                {
+                    Completos++;
+                }
             }
 
-            if (Marcados == HIJO.Parent.Nodes.Count)
+            if (Completos == HIJO.Parent.Nodes.Count)
             {
                 HIJO.Parent.ImageIndex = Convert.ToInt32(Marca.Marcado);
                 HIJO.Parent.SelectedImageIndex = Convert.ToInt32(Marca.Marcado);
