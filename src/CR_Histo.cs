@@ -249,7 +249,7 @@ namespace bratelin
             if (cbid.Value == 1)
             {
                 lb_sortby.Enabled = true;
-                cb_fm.Enabled = true;
+                cb_fm.Enabled = CR_FormManager.GetInstance().cr_selform.frm.Modo != CR_Wizard.InfoPregunta.Tipo.IxlabexOMR;
             }
             
             GenHisto(cbid.Value);
