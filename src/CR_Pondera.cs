@@ -230,8 +230,8 @@ namespace bratelin
 
                     // Same even split for the questions of each group: 7 questions get 15, 15 and
                     // then 14 for each of the other five.
-                    dpceros = 100 / rs.RecordCount;
-                    dpunos = 100 % rs.RecordCount;
+                    dpceros = 100 / Math.Max(rs.RecordCount, 1);
+                    dpunos = 100 % Math.Max(rs.RecordCount, 1);
 
                     while (!rs.EOF)
                     {
@@ -709,9 +709,10 @@ namespace bratelin
             // In averaging mode only the header row is saved, with co_modo_avg = 1 and no weights.
             if (avg == 0)
             {
-                // The new record's id is read back as the highest co_id, inside the same
-                // transaction.
-                query = "Select max(co_id) as ID from co_correccion;";
+                // The new record's id is read back as the highest co_id of this user and
+                // formulario, inside the same transaction.
+                query = "Select max(co_id) as ID from co_correccion where frm_id = " + CURR_FRMID.ToString();
+                query = query + " and usu_id = " + GlobalParams.UserID.ToString() + ";";
                 rs.Open(query, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
                 if (rs.RecordCount > 0)
                 {
