@@ -379,7 +379,7 @@ namespace bratelin
 
                     // The reader gets the folder name, TRate and the base file name without
                     // extension. Its .txt output is read back from the post folder.
-                    processInfo.Arguments = " ftmp " + TRate + " " + Path.GetFileNameWithoutExtension(fname); ;
+                    processInfo.Arguments = " ftmp " + TRate + " \"" + Path.GetFileNameWithoutExtension(fname) + "\""; ;
                     try
                     {
                         using (Process process = Process.Start(processInfo))
