@@ -89,6 +89,7 @@ namespace bratelin
             );
 
             cb_fm.Items.Clear();
+            cb_fm.Enabled = true;
 
             qry = "Select fm_id as ID,fm_nombre as NOMBRE,fm_descr as DESCR from fm_forma ";
             qry += "where frm_id = " + FRMID.ToString() + " order by 1; ";
@@ -399,6 +400,8 @@ namespace bratelin
                     SaveRubTmp();
                     CR_FormManager.GetInstance().GetNext(this);
                 }
+                else
+                    CR_FormManager.GetInstance().cr_progressbar.Hide();
             }
         }
 
@@ -414,11 +417,18 @@ namespace bratelin
 
             ToNext = false;
 
-            CR_FormManager.GetInstance().cr_selform.frm = new bratelin.CR_Wizard.Formulario(
-                Convert.ToInt64(value)
-            );
+            try
+            {
+                CR_FormManager.GetInstance().cr_selform.frm = new bratelin.CR_Wizard.Formulario(
+                    Convert.ToInt64(value)
+                );
 
-            ToNext = true;
+                ToNext = true;
+            }
+            catch (Exception)
+            {
+                ToNext = false;
+            }
         }
 
         private void bt_back_Click(object sender, EventArgs e)
