@@ -376,7 +376,11 @@ namespace bratelin
                 // With a range, the value is the percentage of students in range, e.g. 3 of 8
                 // gives 37.5. Otherwise it is the mean result, e.g. 70, 80 and 90 give 80. Both
                 // are rounded to 2 decimals.
-                if (WithRange)
+                if (TCantEstudiantes <= 0)
+                {
+                    TRendimiento = 0;
+                }
+                else if (WithRange)
                 {
                     TRendimiento = (double)(CantEnRango * 100) / TCantEstudiantes;
                 }
