@@ -598,6 +598,7 @@ namespace bratelin
             // and the indexer throws ArgumentOutOfRangeException.
             arrFM.Sort();
             Forma fm = arrFM[arrFM.BinarySearch(new Forma(FMID))] as Forma;
+            CR_FormManager.GetInstance().cr_selform.frm.Resultados.Sort();
             if (Detallepreg)
             {
 				numrep++;
