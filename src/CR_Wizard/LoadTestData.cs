@@ -420,8 +420,7 @@ namespace bratelin.CR_Wizard
                     }
                     IDBASE++;
                     // Existing links, images and old marks for this student and version are
-                    // deleted first so a rerun does not add duplicates; the deletes cover links
-                    // and images only.
+                    // deleted first so a rerun does not add duplicates.
                     Sql = "Delete From fm_forma_alu_alumno where alu_id = " + ALID.ToString() + " and ";
                     Sql = Sql + "fm_id = " + Formas[i - 1].ToString() + "; ";
                     C = new ADODB.CommandClass();
@@ -436,6 +435,14 @@ namespace bratelin.CR_Wizard
                     Sql = "Delete From rpimg_respaldo_imagen where alu_id = " + ALID.ToString() + " and ";
                     Sql = Sql + "fm_id = " + Formas[i - 1].ToString() + "; ";
                     C.ActiveConnection = Conn;
+                    C.CommandText = Sql;
+                    C.Execute(out NOVALUE, ref NOVALUE, 0);
+                    Sql = "Delete From ma_marca_alumno where alu_id = " + ALID.ToString() + " and ";
+                    Sql = Sql + "fm_id = " + Formas[i - 1].ToString() + "; ";
+                    C.CommandText = Sql;
+                    C.Execute(out NOVALUE, ref NOVALUE, 0);
+                    Sql = "Delete From mp_marca_profe where alu_id = " + ALID.ToString() + " and ";
+                    Sql = Sql + "fm_id = " + Formas[i - 1].ToString() + "; ";
                     C.CommandText = Sql;
                     C.Execute(out NOVALUE, ref NOVALUE, 0);
                     byte[] fileBytes = System.IO.File.ReadAllBytes(ImageURL);
@@ -470,6 +477,7 @@ namespace bratelin.CR_Wizard
                     C.CommandText = Sql;
                     object o = System.Type.Missing;
                     C.Execute(out o, ref o, 0);
+                    C = new ADODB.CommandClass();
                     for (int l = 0; l < PIDs.Count; l++)
                     {
                         // fp_id 6 marks an open question, which gets a teacher score of 0..99
@@ -481,6 +489,7 @@ namespace bratelin.CR_Wizard
                             Sql = ((((Sql + " values(" + FID.ToString()) + "," + Formas[i - 1].ToString()) + "," + PIDs[l].ToString()) + "," + ALID.ToString()) + "," + rnd.Next(0, 100).ToString() + ");";
                             C.ActiveConnection = Conn;
                             C.CommandText = Sql;
+                            NOVALUE = System.Type.Missing;
                             C.Execute(out NOVALUE, ref NOVALUE, 0);
                         }
                         else
@@ -498,6 +507,7 @@ namespace bratelin.CR_Wizard
                                 Sql = (((((Sql + " values(" + FID.ToString()) + "," + Formas[i - 1].ToString()) + "," + PIDs[l].ToString()) + "," + ALID.ToString()) + "," + OID.ToString()) + ");";
                                 C.ActiveConnection = Conn;
                                 C.CommandText = Sql;
+                                NOVALUE = System.Type.Missing;
                                 C.Execute(out NOVALUE, ref NOVALUE, 0);
                             }
                         }
