@@ -129,7 +129,7 @@ namespace bratelin.CR_Wizard {
 			string str = "";
 			string sep = ";";
 			
-			str += Functions.Truncate(SetStr_TXT(corp), MaxLen);			
+			str += SetStr_TXT(Functions.Truncate(corp, MaxLen));			
 			// The padding makes the row as wide as the header: with 4 columns, the title plus
 			// three empty fields gives four fields.
 			str += CompletaFila(cabecera.Count-1);
@@ -138,16 +138,16 @@ namespace bratelin.CR_Wizard {
 			str += CompletaFila(cabecera.Count);
 			str += newline;
 
-			str += Functions.Truncate(SetStr_TXT(titulo), MaxLen);			
+			str += SetStr_TXT(Functions.Truncate(titulo, MaxLen));			
 			str += CompletaFila(cabecera.Count-1);	
 			str += newline;
 			str += CompletaFila(cabecera.Count);
 			str += newline;
 			
 			foreach(InfoData info in infogeneral) {
-				str += Functions.Truncate(SetStr_TXT(info.Nombre), MaxLen);
+				str += SetStr_TXT(Functions.Truncate(info.Nombre, MaxLen));
 				str += sep;
-				str += Functions.Truncate(SetStr_TXT(info.Valor), MaxLen);
+				str += SetStr_TXT(Functions.Truncate(info.Valor, MaxLen));
 				str += CompletaFila(cabecera.Count - 1);
 				str += newline;
 			}
@@ -157,7 +157,7 @@ namespace bratelin.CR_Wizard {
 			// Separators go only between fields, so a row of 4 columns holds 3 separators.
 			for(int i=0; i<cabecera.Count; i++) {
 				InfoCabecera cab = (InfoCabecera) cabecera[i];
-				str += Functions.Truncate(SetStr_TXT(cab.Nombre), MaxLen);
+				str += SetStr_TXT(Functions.Truncate(cab.Nombre, MaxLen));
 				if(i<(cabecera.Count-1))
 					str += sep;
 			}
@@ -166,7 +166,7 @@ namespace bratelin.CR_Wizard {
 			foreach(ArrayList cols in tuplas) {
 				for(int i=0; i<cols.Count; i++) {
 					string val = (string) cols[i];
-					str += Functions.Truncate(SetStr_TXT(val), MaxLen);
+					str += SetStr_TXT(Functions.Truncate(val, MaxLen));
 					if(i<(cols.Count-1))
 						str += sep;
 				}
@@ -176,9 +176,9 @@ namespace bratelin.CR_Wizard {
 			str += newline;
 			
 			foreach(InfoData info in infoadd)	{
-				str += Functions.Truncate(SetStr_TXT(info.Nombre), MaxLen);
+				str += SetStr_TXT(Functions.Truncate(info.Nombre, MaxLen));
 				str += sep;
-				str += Functions.Truncate(SetStr_TXT(info.Valor), MaxLen);
+				str += SetStr_TXT(Functions.Truncate(info.Valor, MaxLen));
 				str += CompletaFila(cabecera.Count-1);
 				str += newline;
 			}				
