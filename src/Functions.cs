@@ -478,7 +478,8 @@ namespace bratelin
 
         static public Image Bytes2Image(byte[] bytes){
             if (bytes == null) return null;
-            using(MemoryStream ms = new MemoryStream(bytes)){
+            {
+                MemoryStream ms = new MemoryStream(bytes);
                 Image returnImage = null;
                 returnImage = Image.FromStream(ms);
                 return returnImage;
@@ -591,6 +592,7 @@ namespace bratelin
             }
             catch
             {
+                return -1;
             }
 
             return 0;
@@ -643,6 +645,7 @@ namespace bratelin
             }
             catch
             {
+                return -1;
             }
 
             return 0;
