@@ -111,7 +111,7 @@ namespace bratelin
 					GF_DM_Mamut.select_ciclo_sede(conn_adodb, Convert.ToInt32(rs.Fields[5].Value), cb_ciclo, ciclo_id, cb_sede, sede_id);
 					i = curso_id.BinarySearch(Convert.ToInt64(rs.Fields[5].Value));
 
-					cb_curso.SelectedIndex = i;
+					cb_curso.SelectedIndex = (i < 0) ? -1 : i;
 
 				rs.Close();
 				
