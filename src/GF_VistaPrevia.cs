@@ -418,8 +418,8 @@ namespace bratelin
         /// Builds data\&lt;ID&gt;\pre\test2pdf.txt for test2pdf.exe, which produces
         /// data\&lt;ID&gt;\post\test.pdf. The layout is 13 text fields, then a chunk count byte and
         /// a macroitem count byte, then the chunks. Every text field is space-padded to 200
-        /// characters in code page 1252. The input path is relative to the working directory, while
-        /// the preview path uses GlobalParams.AppPath, so the two must name the same folder.
+        /// characters in code page 1252. The input path and the preview path both start at
+        /// GlobalParams.AppPath, so the two name the same folder.
         /// </summary>
         public int create_test_pdf(DetalleForma dt, int preview_mode)
         {
@@ -431,7 +431,7 @@ namespace bratelin
             form_id = dt.ID;
 
             //open file and get a binary writer
-            fname = ".\\data\\"+dt.ID+"\\pre\\test2pdf.txt";
+            fname = GlobalParams.AppPath + "\\data\\"+dt.ID+"\\pre\\test2pdf.txt";
             // FileMode.Create truncates any previous file, but the pre folder must already exist;
             // create_data_dir makes it.
             System.IO.FileStream outs = new System.IO.FileStream(fname, System.IO.FileMode.Create);
@@ -490,6 +490,9 @@ namespace bratelin
             bb = System.Text.Encoding.GetEncoding(1252).GetBytes(AP_Locale.AP_TEST2PDF_SECCOM_INFO2.PadRight(200));
             f.Write(bb);
 
+            // The sort reorders dt.value in place, so callers see the sorted order afterwards.
+            dt.value.Sort(qst_data.sortSecAsc());
+
             //write number of chunks
             f.Write((byte)get_total_chunks(dt));
             //write number of macroitems
@@ -497,9 +500,6 @@ namespace bratelin
             f.Write(numofmacroitems);
 
             long last_series = 0;
-
-            // The sort reorders dt.value in place, so callers see the sorted order afterwards.
-            dt.value.Sort(qst_data.sortSecAsc());
 
             //get all the questions in this form and write all the xor questions
             for (int i = 0; i < dt.value.Count; i++)
@@ -589,7 +589,7 @@ namespace bratelin
                 }
             }
 
-            ou_path += ".\\data\\";
+            ou_path += GlobalParams.AppPath + "\\data\\";
             ou_path += System.Convert.ToString(form_id);
             ou_path += "\\pre\\answer_sheet.txt";
 
@@ -990,7 +990,7 @@ namespace bratelin
             System.IO.TextWriter f;
             string ou_path = "";
 
-            ou_path += ".\\data\\";
+            ou_path += GlobalParams.AppPath + "\\data\\";
             ou_path += System.Convert.ToString(fm_id);
             ou_path += "\\pre\\answer_sheet.txt";
 
