@@ -144,9 +144,9 @@ namespace bratelin.GF_Wizard
 			}
 			catch { }
 
-			// This path is relative to the working directory. It lands in the folder just created
-			// only when that directory is GlobalParams.AppPath.
-			fpath = ".\\data\\0\\pre\\test2pdf.txt";
+			// This path is built from GlobalParams.AppPath, so it lands in the folder just created
+			// whatever the working directory is.
+			fpath = GlobalParams.AppPath + "\\data\\0\\pre\\test2pdf.txt";
 			fs = new FileStream(fpath, FileMode.Create);
 			bw = new BinaryWriter(fs, Encoding.GetEncoding(1252));
 
