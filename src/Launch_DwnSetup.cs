@@ -138,10 +138,21 @@ namespace bratelin
             fname_dump = Path.GetTempFileName();
             if (Functions.Dump(fname_dump) == 0)
             {
-                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GlobalParams.RegPath, true);
-                key.SetValue("DBDump", fname_dump);
-                key.SetValue("DBRest", "1");
-                key.Close();
+                try
+                {
+                    Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(GlobalParams.RegPath, true);
+                    if (key == null)
+                    {
+                        return 0;
+                    }
+                    key.SetValue("DBDump", fname_dump);
+                    key.SetValue("DBRest", "1");
+                    key.Close();
+                }
+                catch (Exception)
+                {
+                    return 0;
+                }
             }
             else
             {
