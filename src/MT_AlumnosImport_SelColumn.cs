@@ -159,6 +159,8 @@ namespace bratelin
                 {
                     // This raises the handler again with Checked false, which returns at the check
                     // above, and the picker stays open.
+                    ColumnSelID = 0;
+                    ColumnName = "";
                     ck_gender.Checked = false;
                     return;
                 }
