@@ -214,7 +214,7 @@ namespace bratelin
             sql_str = "Select max(corp_id) as ID from corp_corporacion;";
             r.Open(sql_str, cn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
 
-            if (r.RecordCount > 0)
+            if (r.RecordCount > 0 && !(r.Fields["ID"].Value is DBNull))
             {
                 CorpID = Convert.ToInt64(r.Fields["ID"].Value);
             }
