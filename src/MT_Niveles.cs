@@ -228,6 +228,7 @@ namespace bratelin {
 		/// selected. It is saved at once.
 		/// </summary>
 		private void bt_add_Click(object sender, EventArgs e) {
+			this.QuitaOrden();
 			MT_NivelesPop pop = new MT_NivelesPop();
 			pop.Owner = this;
 
@@ -262,6 +263,7 @@ namespace bratelin {
 		}
 
 		private void bt_mod_Click(object sender, EventArgs e) {
+			this.QuitaOrden();
 			MT_NivelesPop pop = new MT_NivelesPop();
 			pop.Owner = this;
 
@@ -295,6 +297,8 @@ namespace bratelin {
 		/// </summary>
 		private void bt_del_Click(object sender, EventArgs e) {
 			int aux = 0;
+
+			this.QuitaOrden();
 
 			foreach (ListViewItem item in this.lvw_list.SelectedItems) {
 				if (EsEliminable(Convert.ToInt64(item.Tag))) {
@@ -425,6 +429,8 @@ namespace bratelin {
 			long ID = 0;
 			int posicion = 0;
 
+			this.QuitaOrden();
+
 			if (this.lvw_list.SelectedItems.Count <= 0) {
 				return;
 			}
@@ -464,6 +470,8 @@ namespace bratelin {
 			long ID = 0;
 			int posicion = 0;
 
+			this.QuitaOrden();
+
 			if (this.lvw_list.SelectedItems.Count <= 0) {
 				return;
 			}
@@ -494,6 +502,30 @@ namespace bratelin {
 
 			this.GuardarTodo();
 			MT_FormManager.GetInstance().mt_objetivos.CargaNiveles();
+		}
+
+		/// <summary>
+		/// Drops any column sort and reloads the list in niv_jerarquia order, keeping the selected
+		/// level selected.
+		/// </summary>
+		private void QuitaOrden() {
+			if (this.lvw_list.Sorting == SortOrder.None) {
+				return;
+			}
+
+			String sel = null;
+			if (this.lvw_list.SelectedItems.Count > 0) {
+				sel = this.lvw_list.SelectedItems[0].Tag.ToString();
+			}
+
+			this.lvw_list.ListViewItemSorter = null;
+			this.CargaNiveles();
+
+			foreach (ListViewItem item in this.lvw_list.Items) {
+				if (item.Tag.ToString() == sel) {
+					item.Selected = true;
+				}
+			}
 		}
 
         protected override void Dispose(bool disposing)
