@@ -656,7 +656,7 @@ namespace bratelin
             Qry = "Select count(clp_id) as C from preg_pregunta_clp_clasif_preg where clp_id = "+ID.ToString()+";";
             rst.Open(Qry, cnt, CursorTypeEnum.adOpenForwardOnly, LockTypeEnum.adLockPessimistic,-1);
 
-            if (rst.RecordCount > 0)
+            if (!rst.EOF)
             {
                 if (Convert.ToInt32((rst)["C"].Value) > 0)
                     rt = false;
