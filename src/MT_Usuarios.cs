@@ -238,7 +238,21 @@ using DMSoft;
                         ID = Convert.ToInt64(rs.Fields["ID"].Value);
                     rs.Close();
 
-                    itm.Tag = ID.ToString();
+                    itm.Tag = new Usuario(ID)
+                    {
+                        Login = OU.Login,
+                        Idioma = OU.Idioma,
+                        Natalicio = OU.Natalicio,
+                        Pass = OU.Pass,
+                        PrimerApellido = OU.PrimerApellido,
+                        SegundoApellido = OU.SegundoApellido,
+                        PrimerNombre = OU.PrimerNombre,
+                        SegundoNombre = OU.SegundoNombre,
+                        Sexo = OU.Sexo,
+                        Email = OU.Email,
+                        PerfilID = OU.PerfilID,
+                        VigenciaID = OU.VigenciaID
+                    };
                 }
             }
 
