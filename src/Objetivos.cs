@@ -63,10 +63,10 @@ namespace bratelin
                 comm.Parameters.Append(TextParam(comm, "obj_nombre", ob.Nombre));
                 comm.Parameters.Append(TextParam(comm, "obj_descr", ob.Descripcion));
                 comm.Execute(out o, ref o, (int)0);
-                // Stays 0 if the max query returns no row.
+                // Stays 0 if the id query returns no row.
                 retorno = 0;
                 //obtengo el id.
-                sql = "Select max(obj_id) as ID from obj_objetivo;";
+                sql = "Select @@IDENTITY as ID;";
                 RS.Open(sql, (object)conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                 if (RS.RecordCount > 0)
                 {
