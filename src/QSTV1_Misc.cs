@@ -318,15 +318,13 @@ namespace bratelin
                 img = System.Drawing.Image.FromStream(fs);
                 bmp = (Bitmap) img;
 
-                fs.Close();
-
                 // The buffer holds one grey byte per pixel, row by row, so its length is width
                 // times height.
                 tam = bmp.Width * bmp.Height;
 
                 byte[] buffer = new byte[tam];
 
-                System.Drawing.Imaging.BitmapData bmpd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, bmp.PixelFormat);
+                System.Drawing.Imaging.BitmapData bmpd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 // Each pixel is taken as four bytes wide. Only the first three bytes of each pixel
                 // are averaged.
                 int bpp = 4;
@@ -351,6 +349,7 @@ namespace bratelin
                 bmp.UnlockBits(bmpd);
                 bmp.Dispose();
                 img.Dispose();
+                fs.Close();
                 // Pixel bytes go through code page 1252 so they can be appended to the character
                 // stream one char per byte.
                 str     = Encoding.GetEncoding(1252).GetString(buffer);
