@@ -62,7 +62,7 @@ namespace bratelin
 
             //insert
             query = "Insert into preu_preferencias_usuario_usu_usuario (usu_id,preu_id,activada) Values (";
-            query += GlobalParams.UserID.ToString() + "," + GlobalParams.IDToPref(1).ToString() + "," + no.ToString() +  ");";
+            query += GlobalParams.UserID.ToString() + "," + GlobalParams.PrefToID(1).ToString() + "," + no.ToString() +  ");";
 
             cmd.ActiveConnection = c;
             cmd.CommandText = query;
