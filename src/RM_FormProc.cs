@@ -97,13 +97,14 @@ namespace bratelin
         {
             string origen, destino;
             string tmpdest = "";
+            int n = 0;
 
             destino = GlobalParams.AppPath + @"\data\ftmp";
 
             foreach (ListViewItem i in RM_FormManager.GetInstance().rm_manual.lvw_img.Items)
             {
                 origen = i.Text;
-                tmpdest = destino + @"\pre\tmp_" + DateTime.Now.ToString("hhmmssff") + ".bmp";
+                tmpdest = destino + @"\pre\tmp_" + DateTime.Now.ToString("hhmmssff") + "_" + (n++).ToString() + ".bmp";
 
                 System.IO.File.Copy(origen, tmpdest, true);
 
