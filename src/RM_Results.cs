@@ -81,6 +81,7 @@ namespace bratelin
 
             outputpath = GlobalParams.AppPath + "\\data\\ftmp\\post";
 
+            CloseResultStreams();
             lvw_img.Items.Clear();
 
             string[] files = System.IO.Directory.GetFiles(outputpath);
@@ -239,6 +240,15 @@ namespace bratelin
 
         }
         #endregion
+
+        private void CloseResultStreams()
+        {
+            foreach (ListViewItem old_item in lvw_img.Items)
+            {
+                FileStream old_fs = old_item.SubItems[1].Tag as FileStream;
+                if (old_fs != null) old_fs.Close();
+            }
+        }
 
         #region Guardar Resultados
         private void SaveResults()
@@ -659,6 +669,7 @@ namespace bratelin
             // The save must run before the list is cleared and disposed, because it reads the
             // checked items and their streams.
             SaveResults();
+            CloseResultStreams();
             lvw_img.Items.Clear();
             // After this the form has no list, so nothing that touches lvw_img may run on this
             // instance again.
