@@ -128,13 +128,13 @@ class Scan
         /// reordering or retyping them changes the vtable layout that callers expect.
         /// </summary>
         void BandedDataCallback(
-            [In]long lMessage,
-            [In]long lStatus,
-            [In]long lPercentComplete,
-            [In]long lOffset,
-            [In]long lLength,
-            [In]long lReserved,
-            [In]long lResLength,
+            [In]int lMessage,
+            [In]int lStatus,
+            [In]int lPercentComplete,
+            [In]int lOffset,
+            [In]int lLength,
+            [In]int lReserved,
+            [In]int lResLength,
             [In]ref byte pbBuffer);
     }
 }
