@@ -67,9 +67,9 @@ namespace bratelin
                 cmd.Execute(out missing, ref missing, 0);
                 valretorno = 0;
 
-                // The new identifier is read as the highest clp_id in the table, not the row just
-                // inserted; it matches only while no other inserted row has a higher id.
-                qry = "Select max(clp_id) as ID from clp_clasif_preg;";
+                // The new identifier is read as the last identity generated on this connection,
+                // which is the row just inserted.
+                qry = "Select @@IDENTITY as ID;";
                 rs.Open(qry,cnx,CursorTypeEnum.adOpenKeyset,LockTypeEnum.adLockOptimistic,-1);
                 if (rs.RecordCount > 0)
                 {
