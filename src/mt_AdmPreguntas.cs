@@ -613,6 +613,7 @@ namespace bratelin
             ADODB.Recordset objUserRS = new ADODB.RecordsetClass();
             ADODB.Connection Conn = new ADODB.ConnectionClass();
             string sqlcmd = "";
+            string sqlwhere = "";
             CLPID = LimpiaIDs(CLPID);
             OBJID = LimpiaIDs(OBJID);
             NIVID = LimpiaIDs(NIVID);
@@ -646,11 +647,11 @@ namespace bratelin
                 sqlcmd += "left join clp_clasif_preg CLP ";
                 sqlcmd += "on PC.clp_id = CLP.clp_id ";
                 // For exactly "-1", a not-in test on questions that have any classification link
-                // is appended to this outer join's ON clause.
+                // is added to the where clause.
                 if (CLPID == "-1")
                 {
-                    sqlcmd += "and PREG.preg_id not in ";
-                    sqlcmd += "(select preg_id from preg_pregunta_clp_clasif_preg) ";
+                    sqlwhere += "and PREG.preg_id not in ";
+                    sqlwhere += "(select preg_id from preg_pregunta_clp_clasif_preg) ";
                 }
             }
             if (OBJID.Trim().Length > 0 && OBJID != "-1")
@@ -669,8 +670,8 @@ namespace bratelin
                 sqlcmd += "on PO.obj_id = OBJ.obj_id ";
                 if (OBJID == "-1")
                 {
-                    sqlcmd += "and PREG.preg_id not in ";
-                    sqlcmd += "(select preg_id from preg_pregunta_obj_objetivo) ";
+                    sqlwhere += "and PREG.preg_id not in ";
+                    sqlwhere += "(select preg_id from preg_pregunta_obj_objetivo) ";
                 }
             }
             if (NIVID.Trim().Length > 0 && NIVID != "-1")
@@ -689,11 +690,12 @@ namespace bratelin
                 sqlcmd += "on pniv.niv_id = NIV.niv_id ";
                 if (NIVID == "-1")
                 {
-                    sqlcmd += "and PREG.preg_id not in ";
-                    sqlcmd += "(select preg_id from preg_pregunta_niv_nivel) ";
+                    sqlwhere += "and PREG.preg_id not in ";
+                    sqlwhere += "(select preg_id from preg_pregunta_niv_nivel) ";
                 }
             }
             sqlcmd += "where PREG.preg_id not in (Select preg_id from cadpre_caducidad_pregunta) ";
+            sqlcmd += sqlwhere;
             sqlcmd += "order by glpr_id ASC; ";
 
             objUserRS.Open(sqlcmd, Conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
