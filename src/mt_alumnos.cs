@@ -85,9 +85,8 @@ namespace bratelin {
             // Sorting is reset so that the first column click after a reload sorts ascending.
             lvw_list.Sorting = SortOrder.None;
             ListViewItem lv;
-            // Split(' ') on doubled spaces yields an empty token, which becomes "%%" and matches
-            // any name.
-            string[] buffer = NOMBRE.Split(' ');
+            // Empty tokens from doubled or trailing spaces are dropped, so they add no test.
+            string[] buffer = NOMBRE.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             string[] bufferID = IDENTIFICADOR.Split(' ');
            
             cn.Open(GlobalParams.ConnStr,null,null,0);
@@ -185,7 +184,7 @@ namespace bratelin {
         /// <summary>
         /// The caller owns the connection and its transaction: this method neither begins, commits
         /// nor closes it. A row counts as existing when either its alu_id or its alu_identificador
-        /// matches. When several rows match, the first one returned is updated.
+        /// matches. When several rows match, the row whose alu_id matches is updated.
         /// </summary>
         private void SaveAddMod(ref ADODB.Connection cn, ref Alumno al) {
             ADODB.Recordset rs = new ADODB.Recordset();
@@ -196,6 +195,7 @@ namespace bratelin {
             exists = 0;
             q = "Select alu_id as ID from alu_alumno where alu_id = " + al.ID.ToString() + " ";
             q = q + "or alu_identificador = " + al.Identificador.ToString() + " ";
+            q = q + "order by case when alu_id = " + al.ID.ToString() + " then 0 else 1 end ";
             // RecordCount is only filled in because the cursor is static. A forward-only cursor
             // reports -1.
             rs.Open(q, cn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
@@ -254,11 +254,11 @@ namespace bratelin {
             cmd.Execute(out srows,ref srows, 0);
 
             #region Read ID
-            // The new key is read as the highest alu_id while the caller's transaction is still
-            // open. It is written back into al so that later edits and deletes of this row target
-            // it.
+            // The new key is read as the highest alu_id with this identificador while the caller's
+            // transaction is still open. It is written back into al so that later edits and deletes
+            // of this row target it.
             exists = 0;
-            q = "Select max(alu_id) as ID from alu_alumno;";
+            q = "Select max(alu_id) as ID from alu_alumno where alu_identificador = " + al.Identificador.ToString() + ";";
             rs.Open(q, cn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
             if (rs.RecordCount > 0) {
                 exists = Convert.ToInt64(rs.Fields["ID"].Value);
@@ -651,6 +651,7 @@ namespace bratelin {
             // All imported rows share this one transaction, which is committed once after the last
             // row.
             cn.BeginTrans();
+            try {
 
             // indexcol[1..7] maps the fields, as read below, to CSV list columns by each column
             // header's Tag: 1 identificador, 2 first name, 3 second name, 4 first surname, 5
@@ -820,6 +821,14 @@ namespace bratelin {
             }
             #endregion
             cn.CommitTrans();
+            } catch {
+                // A failed save undoes the whole import. Cancel stays true, so no summary is shown.
+                try { cn.RollbackTrans(); cn.Close(); } catch { }
+                MT_FormManager.GetInstance().mt_progressbar.pb_bar.Invoke(new MethodInvoker(delegate {
+                    MT_FormManager.GetInstance().mt_progressbar.Hide() ;
+                }));
+                return;
+            }
             cn.Close();
 
             
