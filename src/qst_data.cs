@@ -23,6 +23,7 @@ namespace bratelin
         public string serie_glosa { get; set; }
         public int GrupoIndex { get; set; }
         public System.Collections.ArrayList opcs = new System.Collections.ArrayList();
+        private static readonly Random rnd_pos = new Random();
 
         #region función init.
         public qst_data()
@@ -118,7 +119,7 @@ namespace bratelin
                 // and a draw of 2 move the key to index 2 and the former third option to index 0;
                 // a draw of 0 leaves the order as is.
                 string ak = (string)opciones[0];
-                Random key_pos = new Random();
+                Random key_pos = rnd_pos;
                 int lugar_ramdom = key_pos.Next(0, opciones.Count);
                 string op_tmp = (string)opciones[lugar_ramdom];
                 opciones[lugar_ramdom] = ak;
