@@ -105,7 +105,7 @@ namespace bratelin
                 // course's ciclo and sede are selected first, so that its list holds the course.
                 select_ciclo_sede(conn, Convert.ToInt32(rs.Fields[5].Value), cb_ciclo, ciclo_id, cb_sede, sede_id);
                 idx = this.curso_id.BinarySearch(Convert.ToInt64(rs.Fields[5].Value));
-                cb_curso.SelectedIndex = idx;
+                cb_curso.SelectedIndex = (idx < 0) ? -1 : idx;
                
                 rs.Close();
                 conn.Close();
