@@ -443,6 +443,8 @@ namespace bratelin
                 {
                     CR_FormManager.GetInstance().GetNext(this);
                 }
+                else
+                    CR_FormManager.GetInstance().cr_progressbar.Hide();
             }
         }
 
@@ -452,9 +454,16 @@ namespace bratelin
             ToNext = false;
             // The loaded exam is stored on the instance the form manager holds as cr_selform, not
             // on the object running this thread.
-            CR_FormManager.GetInstance().cr_selform.frm = new CR_Wizard.Formulario(Convert.ToInt64(value));
-            CR_FormManager.GetInstance().cr_selform.FormularioID = Convert.ToInt64(value);
-            ToNext = true;
+            try
+            {
+                CR_FormManager.GetInstance().cr_selform.frm = new CR_Wizard.Formulario(Convert.ToInt64(value));
+                CR_FormManager.GetInstance().cr_selform.FormularioID = Convert.ToInt64(value);
+                ToNext = true;
+            }
+            catch (Exception)
+            {
+                ToNext = false;
+            }
         }
 
         private void bt_back_Click(object sender, EventArgs e)
