@@ -1117,7 +1117,7 @@ namespace bratelin
             string text;
             string imgPdf = "";
             string body = "";
-            if (AP_FormManager.GetInstance().ap_addbifurca.rb_new_serie.Checked || AP_FormManager.GetInstance().ap_addbifurca.rb_to_serie.Checked)
+            if (AP_FormManager.GetInstance().ap_bifurca.rb_add.Checked && (AP_FormManager.GetInstance().ap_addbifurca.rb_new_serie.Checked || AP_FormManager.GetInstance().ap_addbifurca.rb_to_serie.Checked))
             {
                 if (AP_FormManager.GetInstance().ap_seccom.pb_seccom.Image != null)
                 {
@@ -1200,7 +1200,7 @@ namespace bratelin
             // There are two chunks, passage then question, when the question starts or joins a
             // series, and only one otherwise. seccom_to_pdf tests the same two radio buttons, so
             // this byte matches the chunks actually written.
-            byte chunkCount = (AP_FormManager.GetInstance().ap_addbifurca.rb_new_serie.Checked || AP_FormManager.GetInstance().ap_addbifurca.rb_to_serie.Checked) ? ((byte) 2) : ((byte) 1);
+            byte chunkCount = (AP_FormManager.GetInstance().ap_bifurca.rb_add.Checked && (AP_FormManager.GetInstance().ap_addbifurca.rb_new_serie.Checked || AP_FormManager.GetInstance().ap_addbifurca.rb_to_serie.Checked)) ? ((byte) 2) : ((byte) 1);
             writer.Write(chunkCount);
             byte marker = 1;
             writer.Write(marker);
