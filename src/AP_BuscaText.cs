@@ -99,7 +99,7 @@ namespace bratelin
             query += "from preg_pregunta a ";
             query += "join glpr_glosa_pregunta c ";
             query += "on c.preg_id=a.preg_id ";
-            query += "left join sc_seccion_comun_preg_pregunta d ";
+            query += "left join (select distinct preg_id from sc_seccion_comun_preg_pregunta) d ";
             query += "on a.preg_id=d.preg_id ";
             query += "where a.usu_id=" + Convert.ToInt64(GlobalParams.UserID) + " ";
             query += "and a.preg_id not in (select preg_id from cadpre_caducidad_pregunta) ";
