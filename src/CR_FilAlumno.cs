@@ -59,7 +59,7 @@ namespace bratelin
 
             ListViewItem item1;
 
-            String[] nom = NOMBRE.Split(' ');
+            String[] nom = NOMBRE.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             String[] id = IDENTIFICADOR.Trim().Split(' ');
 
             // Open the connection

@@ -87,7 +87,7 @@ namespace bratelin {
             ListViewItem lv;
             // Empty tokens from doubled or trailing spaces are dropped, so they add no test.
             string[] buffer = NOMBRE.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            string[] bufferID = IDENTIFICADOR.Split(' ');
+            string[] bufferID = IDENTIFICADOR.Trim().Split(' ');
            
             cn.Open(GlobalParams.ConnStr,null,null,0);
 
