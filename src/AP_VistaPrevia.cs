@@ -1162,7 +1162,7 @@ namespace bratelin
         public int show_preview_pdf()
         {
             BinaryWriter writer;
-            string path = @".\data\0\pre\test2pdf.txt";
+            string path = GlobalParams.AppPath + @"\data\0\pre\test2pdf.txt";
             byte[] bytes;
             FileStream output = new FileStream(path, FileMode.Create);
             writer = new BinaryWriter(output, Encoding.GetEncoding(0x4e4));

@@ -1470,10 +1470,10 @@ namespace bratelin
             ListViewItem lvwitem = lvw_list.SelectedItems[0];
 
             Pregunta Pitem = lvwitem.Tag as Pregunta;
-            // Preview works in .\data\0\ relative to the working directory. Before each preview
+            // Preview works in data\0\ under GlobalParams.AppPath. Before each preview
             // the folder is deleted with all its contents and recreated with pre and post
             // subfolders.
-            string rootdesc = @".\data\";
+            string rootdesc = GlobalParams.AppPath + @"\data\";
             rootdesc += System.Convert.ToString(0) + "\\";
             if (Directory.Exists(rootdesc))
             {
