@@ -284,12 +284,13 @@ namespace bratelin
 
 		/// <summary>
 		/// Recomputes each ancestor from its direct children, up to the root. Semi-marked children
-		/// count as ticked. Example: of 3 children, 1 ticked gives Semimarcado, 3 give Marcado and
+		/// count as ticked. Example: of 3 children, 1 ticked gives Semimarcado, 3 Marcado give Marcado and
 		/// 0 give Nulo.
 		/// </summary>
 		private void SetParent(ref TreeNode HIJO)
 		{
 			int cont= 0;
+			int completos= 0;
 
 			if (HIJO.Level <= 0) //Si estamos en el nodo padre, sale y ya.
 			{
@@ -302,9 +303,13 @@ namespace bratelin
 				{
 					cont++;
 				}
+				if(node.ImageIndex == Convert.ToInt32(Marca.Marcado))
+				{
+					completos++;
+				}
 			}
 
-			if(cont == HIJO.Parent.Nodes.Count)
+			if(completos == HIJO.Parent.Nodes.Count)
 			{
 				HIJO.Parent.ImageIndex		  = Convert.ToInt32(Marca.Marcado);
 				HIJO.Parent.SelectedImageIndex= Convert.ToInt32(Marca.Marcado);

@@ -179,11 +179,12 @@ namespace bratelin
         /// <summary>
         /// Recomputes each ancestor's mark from its children, up to the root. A child counts as
         /// marked when it is Marcado or Semimarcado. With 3 children, 2 counted makes the parent
-        /// Semimarcado, 3 makes it Marcado and 0 makes it Nulo.
+        /// Semimarcado, 3 Marcado makes it Marcado and 0 makes it Nulo.
         /// </summary>
         private void SetParent(ref TreeNode HIJO)
         {
             int nummarked = 0;
+            int numfull = 0;
             
             // A root has no parent to update, which also ends the recursion.
             if (HIJO.Level <= 0 ) return;
@@ -191,8 +192,9 @@ namespace bratelin
                 foreach (TreeNode node in HIJO.Parent.Nodes)
                 {
                     if (node.ImageIndex == Convert.ToInt32(Marca.Marcado) || node.ImageIndex == Convert.ToInt32(Marca.Semimarcado))  nummarked++;
+                    if (node.ImageIndex == Convert.ToInt32(Marca.Marcado))  numfull++;
                 }
-                if (nummarked == HIJO.Parent.Nodes.Count)
+                if (numfull == HIJO.Parent.Nodes.Count)
                 {
                     HIJO.Parent.ImageIndex = Convert.ToInt32(Marca.Marcado);
                     HIJO.Parent.SelectedImageIndex = Convert.ToInt32(Marca.Marcado);

@@ -131,12 +131,13 @@ namespace bratelin
         }
         /// <summary>
         /// Recomputes each ancestor's image from its direct children, up to the root. Marked and
-        /// half-marked children both count: 3 of 3 gives Marcado, 0 of 3 gives Nulo, and 1 of 3
+        /// half-marked children both count: 3 of 3 Marcado gives Marcado, 0 of 3 gives Nulo, and 1 of 3
         /// gives Semimarcado.
         /// </summary>
         private void SetParent(ref TreeNode HIJO)
         {
             int cuenta = 0;
+            int completos = 0;
             if (HIJO.Level <= 0)
                 return;
 
@@ -144,8 +145,10 @@ namespace bratelin
             {
                 if (node.ImageIndex == System.Convert.ToInt32(Marca.Marcado) || node.ImageIndex == System.Convert.ToInt32(Marca.Semimarcado))
                     cuenta++;
+                if (node.ImageIndex == System.Convert.ToInt32(Marca.Marcado))
+                    completos++;
             }
-            if (cuenta == HIJO.Parent.Nodes.Count)
+            if (completos == HIJO.Parent.Nodes.Count)
             {
                 HIJO.Parent.ImageIndex               = System.Convert.ToInt32(Marca.Marcado);
                 HIJO.Parent.SelectedImageIndex       = System.Convert.ToInt32(Marca.Marcado);          

@@ -161,6 +161,7 @@ namespace bratelin
         private void SetParent(ref TreeNode HIJO)
         {
             Int32 sumfull = 0;
+            Int32 summarcados = 0;
             // Level 0 nodes have no parent, so propagation stops at the root.
             if (HIJO.Level <= 0)
             {
@@ -169,19 +170,20 @@ namespace bratelin
             else
             {
                 // Semimarcado children count like Marcado. With 3 children and 1 counted, the
-                // parent becomes Semimarcado; with 0, Nulo; with 3, Marcado.
+                // parent becomes Semimarcado; with 0, Nulo; with 3 Marcado, Marcado.
                 foreach (TreeNode n in HIJO.Parent.Nodes)
                 {
                     if (n.ImageIndex == System.Convert.ToInt32(Marca.Marcado))
                     {
                         sumfull++;//se suma para revisión del estado de los Padres
+                        summarcados++;
                     }
                     else if (n.ImageIndex == System.Convert.ToInt32(Marca.Semimarcado))
                     {
                         sumfull++;
                     }
                 }
-                if (sumfull == HIJO.Parent.Nodes.Count)
+                if (summarcados == HIJO.Parent.Nodes.Count)
                 {
                     HIJO.Parent.ImageIndex = System.Convert.ToInt32(Marca.Marcado);
                     HIJO.Parent.SelectedImageIndex = System.Convert.ToInt32(Marca.Marcado);

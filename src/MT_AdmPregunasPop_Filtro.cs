@@ -327,13 +327,14 @@ namespace bratelin
         }
 
         /// <summary>
-        /// Recomputes each ancestor from its children, up to the root. Semimarked children count as
-        /// full: of three children, two Marcado and one Semimarcado give Marcado, one Marcado gives
+        /// Recomputes each ancestor from its children, up to the root. Semimarked children do not count as
+        /// full: of three children, two Marcado and one Semimarcado give Semimarcado, one Marcado gives
         /// Semimarcado, none gives Nulo.
         /// </summary>
         private void SetParent(ref TreeNode HIJO)
         {
             int Count = 0;
+            int FullCount = 0;
             if (HIJO.Level <= 0)
             { return; }
             else
@@ -345,8 +346,12 @@ namespace bratelin
                     {
                         Count = Count + 1;
                     }
+                    if (tn.ImageIndex == Convert.ToInt32(Marca.Marcado))
+                    {
+                        FullCount = FullCount + 1;
+                    }
                 }
-                if (Count == HIJO.Parent.Nodes.Count)
+                if (FullCount == HIJO.Parent.Nodes.Count)
                 {
                     HIJO.Parent.ImageIndex = Convert.ToInt32(Marca.Marcado);
                     HIJO.Parent.SelectedImageIndex = Convert.ToInt32(Marca.Marcado);

@@ -318,8 +318,8 @@ namespace bratelin
 
 
         /// <summary>
-        /// Recomputes the mark of each ancestor from its direct children. If every child is Marcado
-        /// or Semimarcado, the parent is Marcado; if none is, it is Nulo; otherwise it is
+        /// Recomputes the mark of each ancestor from its direct children. If every child is Marcado,
+        /// the parent is Marcado; if none is Marcado or Semimarcado, it is Nulo; otherwise it is
         /// Semimarcado. For example, 2 of 3 children marked gives Semimarcado. The method then
         /// repeats one level up until it reaches a root.
         /// </summary>
@@ -327,19 +327,22 @@ namespace bratelin
         {
 
             int subch = 0;
+            int completos = 0;
             if (HIJO.Level <= 0) return;
             foreach (TreeNode nodo in HIJO.Parent.Nodes)
             {
 
                 if (nodo.ImageIndex == (int)Marca.Marcado || nodo.ImageIndex == (int)Marca.Semimarcado)
                     subch++;
+                if (nodo.ImageIndex == (int)Marca.Marcado)
+                    completos++;
                 
 
 
 
             }
 
-            if (subch == HIJO.Parent.Nodes.Count)
+            if (completos == HIJO.Parent.Nodes.Count)
             {
                 HIJO.Parent.ImageIndex = (int)Marca.Marcado;
                 HIJO.Parent.SelectedImageIndex = (int)Marca.Marcado;

@@ -240,13 +240,14 @@ namespace bratelin
 
         /// <summary>
         /// Sets each ancestor's icon from its children, up to the root. A parent becomes Marcado
-        /// when all children are Marcado or Semimarcado, Nulo when none are, and Semimarcado
+        /// when all children are Marcado, Nulo when none are Marcado or Semimarcado, and Semimarcado
         /// otherwise. Three children with two marked gives Semimarcado. Relleno children count as
         /// unmarked.
         /// </summary>
         private void SetParent(ref TreeNode HIJO)
         {
             int i = 0;
+            int completos = 0;
             if (HIJO.Level <= 0)
             {
                 return;
@@ -258,8 +259,12 @@ namespace bratelin
                 {
                     i++;
                 }
+                if (item.ImageIndex == Convert.ToInt32(Marca.Marcado))
+                {
+                    completos++;
+                }
             }
-            if (i == HIJO.Parent.Nodes.Count)
+            if (completos == HIJO.Parent.Nodes.Count)
             {
                 HIJO.Parent.ImageIndex = Convert.ToInt32(Marca.Marcado);
                 HIJO.Parent.SelectedImageIndex = Convert.ToInt32(Marca.Marcado);
