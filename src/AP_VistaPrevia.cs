@@ -502,7 +502,7 @@ namespace bratelin
         /// <summary>
         /// Stores a closed question and all its parts in one transaction and returns the new
         /// preg_id. Each insert that creates an id is followed on the same connection by a select
-        /// max(...) that reads the id back, so that read must stay directly after its insert.
+        /// max(...) or @@IDENTITY that reads the id back, so that read must stay directly after its insert.
         /// </summary>
         public long save_new_closed()
         {
@@ -548,7 +548,7 @@ namespace bratelin
                 {
                     sql = "insert into sc_seccion_comun(sc_glosa) values (?)";
                     exec_with_text(connection, sql, AP_FormManager.GetInstance().ap_seccom.get_rb_text(extract_text_mode.DATABASE));
-                    sql = "select max(sc_id) from sc_seccion_comun";
+                    sql = "Select @@IDENTITY;";
                     recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                     string seccomId = recordset.Fields[0].Value.ToString();
                     recordset.Close();
@@ -580,7 +580,7 @@ namespace bratelin
                         imgCommand.CommandText = sql;
                         object imgMissing = Type.Missing;
                         imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                        sql = "select max(img_id) from img_imagen";
+                        sql = "Select @@IDENTITY;";
                         recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                         string imgId = recordset.Fields[0].Value.ToString();
                         recordset.Close();
@@ -647,7 +647,7 @@ namespace bratelin
                                 imgCommand.CommandText = sql;
                                 object imgMissing = Type.Missing;
                                 imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                                sql = "select max(img_id) from img_imagen";
+                                sql = "Select @@IDENTITY;";
                                 recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                                 string imgId = recordset.Fields[0].Value.ToString();
                                 recordset.Close();
@@ -690,7 +690,7 @@ namespace bratelin
                 imgCommand.CommandText = sql;
                 object imgMissing = Type.Missing;
                 imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                sql = "select max(img_id) from img_imagen";
+                sql = "Select @@IDENTITY;";
                 recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                 string imgId = recordset.Fields[0].Value.ToString();
                 recordset.Close();
@@ -734,7 +734,7 @@ namespace bratelin
                     imgCommand.CommandText = sql;
                     object imgMissing = Type.Missing;
                     imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                    sql = "select max(img_id) from img_imagen";
+                    sql = "Select @@IDENTITY;";
                     recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                     string imgId = recordset.Fields[0].Value.ToString();
                     recordset.Close();
@@ -796,7 +796,7 @@ namespace bratelin
                     imgCommand.CommandText = sql;
                     object imgMissing = Type.Missing;
                     imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                    sql = "select max(img_id) from img_imagen";
+                    sql = "Select @@IDENTITY;";
                     recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                     string imgId = recordset.Fields[0].Value.ToString();
                     recordset.Close();
@@ -908,7 +908,7 @@ namespace bratelin
                 {
                     sql = "insert into sc_seccion_comun(sc_glosa) values (?)";
                     exec_with_text(connection, sql, AP_FormManager.GetInstance().ap_seccom.get_rb_text(extract_text_mode.DATABASE));
-                    sql = "select max(sc_id) from sc_seccion_comun";
+                    sql = "Select @@IDENTITY;";
                     recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                     string seccomId = recordset.Fields[0].Value.ToString();
                     recordset.Close();
@@ -937,7 +937,7 @@ namespace bratelin
                         imgCommand.CommandText = sql;
                         object imgMissing = Type.Missing;
                         imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                        sql = "select max(img_id) from img_imagen";
+                        sql = "Select @@IDENTITY;";
                         recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                         string imgId = recordset.Fields[0].Value.ToString();
                         recordset.Close();
@@ -999,7 +999,7 @@ namespace bratelin
                                 imgCommand.CommandText = sql;
                                 object imgMissing = Type.Missing;
                                 imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                                sql = "select max(img_id) from img_imagen";
+                                sql = "Select @@IDENTITY;";
                                 recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                                 string imgId = recordset.Fields[0].Value.ToString();
                                 recordset.Close();
@@ -1040,7 +1040,7 @@ namespace bratelin
                 imgCommand.CommandText = sql;
                 object imgMissing = Type.Missing;
                 imgCommand.Execute(out imgMissing, ref imgMissing, 0);
-                sql = "select max(img_id) from img_imagen";
+                sql = "Select @@IDENTITY;";
                 recordset.Open(sql, connection, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                 string imgId = recordset.Fields[0].Value.ToString();
                 recordset.Close();

@@ -773,7 +773,7 @@ namespace bratelin
                     exec_with_text(cn, aux, ci.ToString());
 
                     // return the new group id
-                    aux = "Select max(grp_id) from grp_grupo_preg;";
+                    aux = "Select @@IDENTITY;";
                     rs.Open(aux, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
                     pid = System.Convert.ToInt64(((Field)rs.Fields[0]).Value);
                     rs.Close();

@@ -118,7 +118,7 @@ namespace bratelin
                     AgregarParametroTexto(cmIns, "descr", item.SubItems[1].Text);
                     cmIns.Execute(out Rows, ref Rows, 0);
 
-                    sql = "Select max(cl_id) as ID from cl_ciclo;";
+                    sql = "Select @@IDENTITY as ID;";
                     rs.Open(sql, cn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                     if (rs.RecordCount > 0)
                     {

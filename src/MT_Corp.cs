@@ -258,9 +258,9 @@ namespace bratelin
 
                     SUC_ID = 0;
 
-                    // The highest col_id after the insert is stored in the Tag. The next save then
+                    // The new col_id is stored in the Tag. The next save then
                     // updates this row instead of inserting it again.
-                    sql_str = "Select max(col_id) as ID from col_colegio;";
+                    sql_str = "Select @@IDENTITY as ID;";
                     r.Open(sql_str, cn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
 
                     if (r.RecordCount > 0)

@@ -522,7 +522,7 @@ namespace bratelin
 
                     ID = 0;
 
-                    SQL = "Select max(cur_id) as ID from cur_curso;";
+                    SQL = "Select @@IDENTITY as ID;";
                     rec.Open(SQL, conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
 
                     if (rec.RecordCount > 0)

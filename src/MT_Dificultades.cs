@@ -251,9 +251,9 @@ namespace bratelin
                     AgregarParametroTexto(cmIns, "descr", item.SubItems[1].Text);
                     cmIns.Execute(out Rows, ref Rows, 0);
                     ID = 0;
-                    // The new row's id is taken as the largest comp_id and written back to Tag, so
+                    // The new row's id is read and written back to Tag, so
                     // later saves update this row instead of inserting it again.
-                    sql = "Select max(comp_id) as ID from comp_complejidad_pregunta;";
+                    sql = "Select @@IDENTITY as ID;";
                     rs.Open(sql, cn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
                     if (rs.RecordCount > 0)
                     {

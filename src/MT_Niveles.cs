@@ -163,9 +163,9 @@ namespace bratelin {
 
             //Get ID
             nitemID = 0;
-            // The new id is read back as the highest niv_id, so the Tag can hold it. Without it
+            // The new id is read back, so the Tag can hold it. Without it
             // the row would be missing from idlist and be deleted below.
-            sql = "Select max(niv_id) as ID from niv_nivel;";
+            sql = "Select @@IDENTITY as ID;";
             nRecordset.Open(sql, nConn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
 
             if (nRecordset.RecordCount > 0) {

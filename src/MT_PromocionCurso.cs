@@ -464,10 +464,10 @@ namespace bratelin
 
 					Val = 0;
 
-					// The inserted row is taken to be the one with the highest cur_id. That ID is
+					// The inserted row's ID is read back. That ID is
 					// stored back on the Curso so a later save updates the row instead of
 					// inserting it again.
-					str = "Select max(cur_id) as ID from cur_curso;";
+					str = "Select @@IDENTITY as ID;";
 
 					rs.Open(str, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
 

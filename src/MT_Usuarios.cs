@@ -232,7 +232,7 @@ using DMSoft;
                     oC.Execute(out obj, ref obj, 0);
 
                     ID = 0;
-                    szSQ = "Select max(usu_id) as ID from usu_usuario;";
+                    szSQ = "Select @@IDENTITY as ID;";
                     rs.Open(szSQ, obConn, CursorTypeEnum.adOpenDynamic, LockTypeEnum.adLockOptimistic, -1);
                     if (rs.RecordCount > 0)
                         ID = Convert.ToInt64(rs.Fields["ID"].Value);

@@ -86,11 +86,11 @@ namespace bratelin
                 cmm.ActiveConnection = cnn;
                 cmm.CommandText = sql;
                 cmm.Execute(out RecordsAffected, ref RecordsAffected, 0);
-                // If the max query returns no row, the method returns 0.
+                // If the id query returns no row, the method returns 0.
                 Id = 0;
-                // The new id is taken as the highest pg_id, read on the same connection inside the
+                // The new id is read on the same connection inside the
                 // open transaction.
-                sql = "Select max(pg_id) as ID from pg_parametros_generales;";
+                sql = "Select @@IDENTITY as ID;";
                 rs.Open(sql, cnn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic);
                 if (rs.RecordCount > 0)
                 {

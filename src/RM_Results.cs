@@ -393,9 +393,9 @@ namespace bratelin
                                     cmd.CommandText = mystr;
                                     cmd.Execute(out o, ref o, 0);
 
-                                    // The highest alu_id is taken to be the row inserted just
+                                    // The id read is that of the row inserted just
                                     // above.
-                                    mystr = "Select Max(alu_id) as A from alu_alumno;";
+                                    mystr = "Select @@IDENTITY as A;";
 
                                     rs.Open(mystr, conn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
 

@@ -837,15 +837,15 @@ namespace bratelin
                             if (nSCID <= 0)
                             {
                                 // Runs only when no copy of that section exists yet. The section
-                                // text is duplicated and the new sc_id is read back as the highest
-                                // sc_id. The image links are then repeated for that id, so images
+                                // text is duplicated and the new sc_id is read back.
+                                // The image links are then repeated for that id, so images
                                 // are shared by img_id, not duplicated.
                                 sqlcmd = "insert into sc_seccion_comun (sc_glosa) select sc_glosa from sc_seccion_comun where sc_id = " + oSCID.ToString() + " ";
                                 objComm.ActiveConnection = Conn;
                                 objComm.CommandText = sqlcmd;
                                 objComm.Execute(out objeto, ref objeto, 0);
 
-                                sqlcmd = "select max(sc_id) as ID from sc_seccion_comun;";
+                                sqlcmd = "Select @@IDENTITY as ID;";
                                 objUserRS.Open(sqlcmd, Conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                                 if (objUserRS.RecordCount > 0)
                                 {
@@ -876,9 +876,9 @@ namespace bratelin
 
 
                         nPID = 0;
-                        // The new question id is taken as the highest preg_id right after the
+                        // The new question id is read back right after the
                         // insert. Every child row below is attached to this value.
-                        sqlcmd = "select max(preg_id) as ID from preg_pregunta;";
+                        sqlcmd = "Select @@IDENTITY as ID;";
                         objUserRS.Open(sqlcmd, Conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                         if (objUserRS.RecordCount > 0)
                         {
@@ -938,7 +938,7 @@ namespace bratelin
                             objComm.Execute(out objeto, ref objeto, 0);
 
                             oPID = 0;
-                            sqlcmd = "select max(glpr_id) as ID from glpr_glosa_pregunta;";
+                            sqlcmd = "Select @@IDENTITY as ID;";
                             objUserRS.Open(sqlcmd, Conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                             if (objUserRS.RecordCount > 0)
                             {
@@ -973,7 +973,7 @@ namespace bratelin
                             objComm.Execute(out objeto, ref objeto, 0);
 
                             oPID = 0;
-                            sqlcmd = "select max(op_id) as ID from op_opcion;";
+                            sqlcmd = "Select @@IDENTITY as ID;";
                             objUserRS.Open(sqlcmd, Conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                             if (objUserRS.RecordCount > 0)
                             {
@@ -1009,7 +1009,7 @@ namespace bratelin
                             objComm.Execute(out objeto, ref objeto, 0);
 
                             oPID = 0;
-                            sqlcmd = "select max(rom_id) as ID from rom_romana;";
+                            sqlcmd = "Select @@IDENTITY as ID;";
                             objUserRS.Open(sqlcmd, Conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                             if (objUserRS.RecordCount > 0)
                             {

@@ -169,9 +169,9 @@ namespace bratelin.CR_Wizard
             // Execute wrote into NOVALUE through out, so it is reset to Missing before the next
             // call reuses it.
             NOVALUE = System.Type.Missing;
-            // The newest frm_id is taken as the form just inserted. The same max(id) pattern is
+            // The id of the form just inserted is read back. The same @@IDENTITY read is
             // used for groups, versions and questions.
-            Sql = "Select max(frm_id) as ID from frm_formulario;";
+            Sql = "Select @@IDENTITY as ID;";
             Rs.Open(Sql, Conn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
             if (Rs.RecordCount > 0)
             {
@@ -189,7 +189,7 @@ namespace bratelin.CR_Wizard
                 C.ActiveConnection = Conn;
                 C.CommandText = Sql;
                 C.Execute(out NOVALUE, ref NOVALUE, 0);
-                Sql = "Select max(grp_id) as ID from grp_grupo_preg;";
+                Sql = "Select @@IDENTITY as ID;";
                 Rs.Open(Sql, Conn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
                 if (Rs.RecordCount > 0)
                 {
@@ -234,7 +234,7 @@ namespace bratelin.CR_Wizard
                 C.ActiveConnection = Conn;
                 C.CommandText = Sql;
                 C.Execute(out NOVALUE, ref NOVALUE, 0);
-                Sql = "Select max(fm_id) as ID from fm_forma;";
+                Sql = "Select @@IDENTITY as ID;";
                 Rs.Open(Sql, Conn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
                 if (Rs.RecordCount > 0)
                 {
@@ -278,7 +278,7 @@ namespace bratelin.CR_Wizard
             Conn.Close();
         }
         /// <summary>
-        /// Inserts a question row and its text, and returns the new preg_id, or 0 if the max query
+        /// Inserts a question row and its text, and returns the new preg_id, or 0 if the id query
         /// returns no row. GL is placed inside quotes as given, so it must not contain a single
         /// quote.
         /// </summary>
@@ -294,7 +294,7 @@ namespace bratelin.CR_Wizard
             B.ActiveConnection = cn;
             B.CommandText = Sql;
             B.Execute(out NOVALUE, ref NOVALUE, 0);
-            Sql = "Select max(preg_id) as ID from preg_pregunta;";
+            Sql = "Select @@IDENTITY as ID;";
             A.Open(Sql, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
             if (A.RecordCount > 0)
             {
