@@ -47,7 +47,7 @@ namespace bratelin
             info.CreateNoWindow = false;
             info.WorkingDirectory = GlobalParams.AppPath;
             info.UseShellExecute = true;
-            info.FileName = EXENAME;
+            info.FileName = Path.Combine(GlobalParams.AppPath, EXENAME);
             info.WindowStyle = ProcessWindowStyle.Hidden;
             info.Arguments = ARGS;
             try
@@ -69,7 +69,7 @@ namespace bratelin
             info.CreateNoWindow = false;
             info.WorkingDirectory = GlobalParams.AppPath;
             info.UseShellExecute = true;
-            info.FileName = EXENAME;
+            info.FileName = Path.Combine(GlobalParams.AppPath, EXENAME);
             info.WindowStyle = ProcessWindowStyle.Hidden;
             info.Arguments = ARGS;
             try
