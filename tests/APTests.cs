@@ -292,6 +292,20 @@ namespace bratelin.Tests
             foreach (DialogResult answer in new[] { DialogResult.Cancel, DialogResult.OK })
             {
                 Start();
+                if (answer == DialogResult.Cancel)
+                {
+                    // an add-to-series choice left behind by Back limits neither Back nor the search
+                    F.ap_bifurca.rb_add.Checked = true;
+                    Next(F.ap_bifurca);
+                    F.ap_addbifurca.rb_to_serie.Checked = true;
+                    Next(F.ap_addbifurca);
+                    Click(F.ap_buscabifurca, "bt_back_Click");
+                    Click(F.ap_addbifurca, "bt_back_Click");
+                    F.ap_bifurca.rb_elim.Checked = true;
+                    Next(F.ap_bifurca);
+                    Click(F.ap_buscabifurca, "bt_back_Click");
+                    Assert.True(F.ap_bifurca.Visible);
+                }
                 F.ap_bifurca.rb_elim.Checked = true;
                 Next(F.ap_bifurca);
                 Modal.Answer(answer);
@@ -299,6 +313,29 @@ namespace bratelin.Tests
                 Finish();
                 Assert.Equal(answer == DialogResult.OK ? 1 : 0, Id("select count(*) from cadpre_caducidad_pregunta where preg_id = ?", q));
             }
+        }
+
+        [Fact]
+        public void BuscaTestListsNoQuestionsForATestWithoutForms()
+        {
+            TestDb.Use();
+            int user = (int)Id("select usu_id from usu_usuario where usu_login = 'admin'");
+            int cl = (int)Id("insert into cl_ciclo(cl_nombre) values ('ap cycle') returning cl_id");
+            int cur = (int)Id("insert into cur_curso(cur_nombre,cl_id) values ('ap course',?) returning cur_id", cl);
+            TestDb.Exec("insert into usu_usuario_cur_curso(usu_id,cur_id) values (?,?)", user, cur);
+            TestDb.Exec("insert into frm_formulario(frm_nombre,usu_id,cur_id,frm_tipo,frm_fecha_rend) values ('no forms',?,?,1,now())", user, cur);
+            Start();
+            F.ap_bifurca.rb_mod.Checked = true;
+            Next(F.ap_bifurca);
+            F.ap_buscabifurca.rb_test.Checked = true;
+            Next(F.ap_buscabifurca);
+            AP_BuscaTest search = F.ap_buscatest;
+            Assert.True(search.Visible);
+            Field<ListView>(search, "lv_tests").Items[0].Selected = true;
+            Application.DoEvents();
+            Assert.Equal(0, Field<ListView>(search, "lv_pregs").Items.Count);
+            Modal.Answer(DialogResult.Yes);
+            Click(search, "bt_cancel_Click");
         }
 
         [Fact]

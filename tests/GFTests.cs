@@ -222,7 +222,10 @@ namespace bratelin.Tests
             // Save: folder, then the print instructions, answered "don't show again"
             AnswerPath(dir);
             Modal.Answer(f => { ((GF_VistaPrevia_PrintPop)f).ck_no.Checked = true; ((GF_VistaPrevia_PrintPop)f).bt_ok.PerformClick(); });
-            Click(Fm.gf_vistaprevia, "bt_save");
+            // a folder dialog may leave the working directory elsewhere
+            Directory.SetCurrentDirectory(dir);
+            try { Click(Fm.gf_vistaprevia, "bt_save"); }
+            finally { Directory.SetCurrentDirectory(GlobalParams.AppPath); }
 
             long frm = Id("select max(frm_id) from frm_formulario where usu_id = ? and frm_nombre = 'New test'", (int)GlobalParams.UserID);
             Assert.Equal(1, TestDb.Count("select frm_tipo from frm_formulario where frm_id = ?", (int)frm));

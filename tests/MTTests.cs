@@ -315,6 +315,14 @@ namespace bratelin.Tests
             AnswerOk<MT_TematicasPop>(p => { p.tx_nombre.Text = name; p.tx_descr.Text = "t"; });
             Click(screen, "bt_add");
             Assert.Equal(1, TestDb.Count("select count(*) from clp_clasif_preg where clp_nombre = ? and usu_id = ?", name, (int)AdminID()));
+
+            // one with a question is deleted only past the warning
+            TestDb.Exec("insert into preg_pregunta_clp_clasif_preg (preg_id, clp_id) select 0, clp_id from clp_clasif_preg where clp_nombre = ?", name);
+            TreeNode node = screen.tv_pond.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+            screen.GetType().GetMethod("tv_pond_MouseClick", All).Invoke(screen, new object[] { screen.tv_pond, new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.Left + 2, node.Bounds.Top + 2, 0) });
+            Modal.Answer(DialogResult.Cancel);
+            Click(screen, "bt_del");
+            Assert.Equal(1, TestDb.Count("select count(*) from clp_clasif_preg where clp_nombre = ?", name));
             Leave();
         }
 
@@ -364,8 +372,13 @@ namespace bratelin.Tests
             Click(screen, "bt_add");
             Assert.Equal(1, TestDb.Count("select count(*) from alu_alumno where alu_identificador = ?", ident));
 
+            // outer spaces add no test: an empty word matches no one, a spaced identifier is trimmed
+            TestDb.Exec("insert into alu_alumno (alu_identificador, alu_nombre_1) values (?, 'Otro')", ident + 1);
             Field<TextBox>(screen, "tx_id").Text = "";
-            Field<TextBox>(screen, "tx_nombre").Text = "rojas";
+            Field<TextBox>(screen, "tx_nombre").Text = "rojas ";
+            Click(screen, "bt_search");
+            Assert.DoesNotContain(screen.lvw_list.Items.Cast<ListViewItem>(), i => i.Text == (ident + 1).ToString());
+            Field<TextBox>(screen, "tx_id").Text = " " + ident;
             Click(screen, "bt_search");
             ListViewItem found = screen.lvw_list.Items.Cast<ListViewItem>().First(i => i.Text == ident.ToString());
             found.Selected = true;

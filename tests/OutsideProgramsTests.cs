@@ -173,6 +173,10 @@ namespace bratelin.Tests
             foreach (string s in new[] { "SIG-2025", "Colegio Norte", "Rendimiento por tema", "Prueba:", "Historia 8A", "Tema",
                 "Rendimiento", "Colonia", "62,5", "Independencia", "Grafico por tema", "62.5" })
                 Assert.Contains(s, pdf);
+
+            // the text table cuts a long value inside its quotes
+            report.Tuplas.Add(new System.Collections.ArrayList { new string('x', 90), "1" });
+            Assert.Contains("\"" + new string('x', 78) + "\";\"1\"", report.Tabular2TXT());
         }
 
         [Fact]
