@@ -28,11 +28,11 @@ namespace bratelin
 
         private void CR_Audit_Load(object sender, EventArgs e)
         {
-            DMSoft.SkinCrafter xss = new DMSoft.SkinCrafter();
-            xss.SetCustomSkinWnd(this.Handle.ToInt32(), "CR_Background", false);
-            xss.SetCustomSkinWnd(bt_cancel.Handle.ToInt32(), "CR_BCancel", false);
-            xss.SetCustomSkinWnd(bt_back.Handle.ToInt32(), "CR_BBack", false);
-            xss.SetCustomSkinWnd(bt_next.Handle.ToInt32(), "CR_BNext", false);
+            DMSoft.SkinCrafter skin = new DMSoft.SkinCrafter();
+            skin.SetCustomSkinWnd(this.Handle.ToInt32(), "CR_Background", false);
+            skin.SetCustomSkinWnd(bt_cancel.Handle.ToInt32(), "CR_BCancel", false);
+            skin.SetCustomSkinWnd(bt_back.Handle.ToInt32(), "CR_BBack", false);
+            skin.SetCustomSkinWnd(bt_next.Handle.ToInt32(), "CR_BNext", false);
 
             /* Set Localized content */
             Text = CR_Wizard.CR_Locale.CR_IMAGELIST_TITLEBAR;

@@ -140,11 +140,11 @@ namespace bratelin
 
         private void GF_EscogeFID_Load(object sender, EventArgs e)
         {
-            SkinCrafter class2 = new SkinCrafter();
-            class2.SetCustomSkinWnd(base.Handle.ToInt32(), "GF_Background", false);
-            class2.SetCustomSkinWnd(this.bt_cancel.Handle.ToInt32(), "GF_BCancel", false);
-            class2.SetCustomSkinWnd(this.bt_back.Handle.ToInt32(), "GF_BBack", false);
-            class2.SetCustomSkinWnd(this.bt_next.Handle.ToInt32(), "GF_BNext", false);
+            SkinCrafter skin = new SkinCrafter();
+            skin.SetCustomSkinWnd(base.Handle.ToInt32(), "GF_Background", false);
+            skin.SetCustomSkinWnd(this.bt_cancel.Handle.ToInt32(), "GF_BCancel", false);
+            skin.SetCustomSkinWnd(this.bt_back.Handle.ToInt32(), "GF_BBack", false);
+            skin.SetCustomSkinWnd(this.bt_next.Handle.ToInt32(), "GF_BNext", false);
             this.Text = GF_Locale.GF_FORM_TITLEBAR;
             this.lb_title.Text = GF_Locale.GF_ESCOGEFID_TITLE;
             this.lb_seldate.Text = GF_Locale.GF_ESCOGEFID_SELDATE;

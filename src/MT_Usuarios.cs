@@ -26,10 +26,10 @@ using DMSoft;
         }
         private void MT_Load(object sender, EventArgs e)
         {
-            SkinCrafter css = new SkinCrafter();
-            css.SetCustomSkinWnd(this.Handle.ToInt32(), "MT_Background", false);
-            css.SetCustomSkinWnd(this.bt_add.Handle.ToInt32(), "Agregar", false);
-            css.SetCustomSkinWnd(this.bt_mod.Handle.ToInt32(), "Modificar", false);
+            SkinCrafter skin = new SkinCrafter();
+            skin.SetCustomSkinWnd(this.Handle.ToInt32(), "MT_Background", false);
+            skin.SetCustomSkinWnd(this.bt_add.Handle.ToInt32(), "Agregar", false);
+            skin.SetCustomSkinWnd(this.bt_mod.Handle.ToInt32(), "Modificar", false);
 
             this.lb_admin.Text = GEN_Locale.MT_USUARIOS_TITULO;
 

@@ -117,24 +117,24 @@ namespace bratelin
             InitializeComponent();
 
             //BORDER!!!
-            SkinCrafter form_manager = new SkinCrafter();
+            SkinCrafter skin = new SkinCrafter();
             // Reading Handle creates the native window, which SkinCrafter needs before a skin can
             // be bound to it.
-            form_manager.SetCustomSkinWnd(this.Handle.ToInt32(), "Main_Background", false);
+            skin.SetCustomSkinWnd(this.Handle.ToInt32(), "Main_Background", false);
 
-            form_manager.SetCustomSkinWnd(bt_AP.Handle.ToInt32(), "Menu_AP", false);
-            form_manager.SetCustomSkinWnd(bt_GF.Handle.ToInt32(), "Menu_GF", false);
-            form_manager.SetCustomSkinWnd(bt_RM.Handle.ToInt32(), "Menu_RM", false);
-            form_manager.SetCustomSkinWnd(bt_CR.Handle.ToInt32(), "Menu_CR", false);
+            skin.SetCustomSkinWnd(bt_AP.Handle.ToInt32(), "Menu_AP", false);
+            skin.SetCustomSkinWnd(bt_GF.Handle.ToInt32(), "Menu_GF", false);
+            skin.SetCustomSkinWnd(bt_RM.Handle.ToInt32(), "Menu_RM", false);
+            skin.SetCustomSkinWnd(bt_CR.Handle.ToInt32(), "Menu_CR", false);
 
-            form_manager.SetCustomSkinWnd(lb_ap_title.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_ap_desc.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_gf_title.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_gf_desc.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_rm_title.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_rm_desc.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_cr_title.Handle.ToInt32(), "OverText", false);
-            form_manager.SetCustomSkinWnd(lb_cr_desc.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_ap_title.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_ap_desc.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_gf_title.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_gf_desc.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_rm_title.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_rm_desc.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_cr_title.Handle.ToInt32(), "OverText", false);
+            skin.SetCustomSkinWnd(lb_cr_desc.Handle.ToInt32(), "OverText", false);
 
             this.Text = GEN_Locale.GEN_PROGNAME;
         }
