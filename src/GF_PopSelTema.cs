@@ -160,7 +160,7 @@ namespace bratelin
         /// <param name="HIJO">El hijo que fue seleccionado en el arbol </param>
         private void SetParent(ref TreeNode HIJO)
         {
-            Int32 sumfull = 0;
+            Int32 sumconmarca = 0;
             Int32 summarcados = 0;
             // Level 0 nodes have no parent, so propagation stops at the root.
             if (HIJO.Level <= 0)
@@ -175,12 +175,12 @@ namespace bratelin
                 {
                     if (n.ImageIndex == System.Convert.ToInt32(Marca.Marcado))
                     {
-                        sumfull++;//se suma para revisión del estado de los Padres
+                        sumconmarca++;//se suma para revisión del estado de los Padres
                         summarcados++;
                     }
                     else if (n.ImageIndex == System.Convert.ToInt32(Marca.Semimarcado))
                     {
-                        sumfull++;
+                        sumconmarca++;
                     }
                 }
                 if (summarcados == HIJO.Parent.Nodes.Count)
@@ -188,7 +188,7 @@ namespace bratelin
                     HIJO.Parent.ImageIndex = System.Convert.ToInt32(Marca.Marcado);
                     HIJO.Parent.SelectedImageIndex = System.Convert.ToInt32(Marca.Marcado);
                 }
-                else if (sumfull == 0)
+                else if (sumconmarca == 0)
                 {
                     HIJO.Parent.ImageIndex = System.Convert.ToInt32(Marca.Nulo);
                     HIJO.Parent.SelectedImageIndex = System.Convert.ToInt32(Marca.Nulo);

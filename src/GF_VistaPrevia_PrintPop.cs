@@ -45,10 +45,10 @@ namespace bratelin
             ADODB.Connection c = new ADODB.Connection();
             ADODB.Command cmd = new ADODB.Command();
             object o = System.Type.Missing;
-            int no = 1;
+            int activada = 1;
 
             if (ck_no.Checked)
-                no = 0;
+                activada = 0;
 
             c.Open(GlobalParams.ConnStr, null, null, 0);
 
@@ -63,7 +63,7 @@ namespace bratelin
             cmd.CommandText = "Insert into preu_preferencias_usuario_usu_usuario (usu_id,preu_id,activada) Values (?,?,?);";
             cmd.Parameters.Append(cmd.CreateParameter("", ADODB.DataTypeEnum.adInteger, ADODB.ParameterDirectionEnum.adParamInput, 4, Convert.ToInt32(GlobalParams.UserID)));
             cmd.Parameters.Append(cmd.CreateParameter("", ADODB.DataTypeEnum.adInteger, ADODB.ParameterDirectionEnum.adParamInput, 4, GlobalParams.PrefToID(3)));
-            cmd.Parameters.Append(cmd.CreateParameter("", ADODB.DataTypeEnum.adInteger, ADODB.ParameterDirectionEnum.adParamInput, 4, no));
+            cmd.Parameters.Append(cmd.CreateParameter("", ADODB.DataTypeEnum.adInteger, ADODB.ParameterDirectionEnum.adParamInput, 4, activada));
             cmd.Execute(out o, ref o, 0);
 
             c.Close();

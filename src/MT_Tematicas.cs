@@ -358,8 +358,8 @@ namespace bratelin
                 HIJO.Parent.SelectedImageIndex = (int)Marca.Semimarcado;
 
             }
-            TreeNode JK = HIJO.Parent;
-            SetParent(ref JK);
+            TreeNode padre = HIJO.Parent;
+            SetParent(ref padre);
 
         }
 
@@ -652,12 +652,12 @@ namespace bratelin
         {
             Boolean rt = true;
             Recordset rst = new Recordset();
-            Connection cnt = new Connection();
+            Connection conn = new Connection();
             string Qry = "";
-            cnt.Open( GlobalParams.ConnStr,null,null,0);
-            cnt.BeginTrans();
+            conn.Open( GlobalParams.ConnStr,null,null,0);
+            conn.BeginTrans();
             Qry = "Select count(clp_id) as C from preg_pregunta_clp_clasif_preg where clp_id = "+ID.ToString()+";";
-            rst.Open(Qry, cnt, CursorTypeEnum.adOpenForwardOnly, LockTypeEnum.adLockPessimistic,-1);
+            rst.Open(Qry, conn, CursorTypeEnum.adOpenForwardOnly, LockTypeEnum.adLockPessimistic,-1);
 
             if (!rst.EOF)
             {
@@ -667,8 +667,8 @@ namespace bratelin
             }
 
             rst.Close();
-            cnt.CommitTrans();
-            cnt.Close();
+            conn.CommitTrans();
+            conn.Close();
             return rt;
 
         }

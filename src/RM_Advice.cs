@@ -42,12 +42,12 @@ namespace bratelin
             string query = "";
             // Type.Missing fills the ADO out/ref arguments whose values are not used.
             object o = System.Type.Missing;
-            int no = 1;
+            int activada = 1;
 
             // A checked box means "don't show again", so the stored activada flag becomes 0;
             // unchecked stores 1.
             if (ck_no.Checked)
-                no = 0;
+                activada = 0;
 
             c.Open(GlobalParams.ConnStr, null, null, 0);
 
@@ -62,7 +62,7 @@ namespace bratelin
 
             //insert
             query = "Insert into preu_preferencias_usuario_usu_usuario (usu_id,preu_id,activada) Values (";
-            query += GlobalParams.UserID.ToString() + "," + GlobalParams.PrefToID(1).ToString() + "," + no.ToString() +  ");";
+            query += GlobalParams.UserID.ToString() + "," + GlobalParams.PrefToID(1).ToString() + "," + activada.ToString() +  ");";
 
             cmd.ActiveConnection = c;
             cmd.CommandText = query;

@@ -62,7 +62,7 @@ namespace bratelin
 
         public void LoadBase()
         {
-            Connection adoRSAdverLine = new ADODB.Connection();
+            Connection conn = new ADODB.Connection();
             Recordset adoRSQuery = new ADODB.Recordset();
             String strSQL;
 
@@ -71,7 +71,7 @@ namespace bratelin
             long pCiclo = -1; 
 
 
-            adoRSAdverLine.Open(GlobalParams.ConnStr, null, null, 0);
+            conn.Open(GlobalParams.ConnStr, null, null, 0);
             
             cb_nivel.Items.Clear();
             
@@ -79,7 +79,7 @@ namespace bratelin
             strSQL = "Select niv_id as ID, niv_nombre as NOMBRE ";
             strSQL += "from niv_nivel order by niv_jerarquia ASC;";
 
-            adoRSQuery.Open(strSQL, adoRSAdverLine, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
+            adoRSQuery.Open(strSQL, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
 
             while (!adoRSQuery.EOF)
             {
@@ -106,7 +106,7 @@ namespace bratelin
 
             // DESC with limit 1 gives the nearest earlier cycle: with cycles 3, 5 and 8 and
             // CicloID 8, pCiclo is 5.
-            adoRSQuery.Open(strSQL, adoRSAdverLine, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
+            adoRSQuery.Open(strSQL, conn, CursorTypeEnum.adOpenStatic, LockTypeEnum.adLockOptimistic, -1);
             if (adoRSQuery.RecordCount > 0)
                 pCiclo = Convert.ToInt64(adoRSQuery.Fields["ID"].Value);
             adoRSQuery.Close();
@@ -118,7 +118,7 @@ namespace bratelin
             cb_padre.Items.Add(new CboxID("", -1)); //ninguno
             strSQL = "Select cur_id as ID, cur_nombre as NOMBRE ";
             strSQL = strSQL + "from cur_curso where cl_id = " + pCiclo.ToString() + " order by cur_nombre ASC;";
-            adoRSQuery.Open(strSQL, adoRSAdverLine, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
+            adoRSQuery.Open(strSQL, conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
             while (!adoRSQuery.EOF)
             {
                 cb_padre.Items.Add(new CboxID((adoRSQuery.Fields["NOMBRE"].Value).ToString(), Convert.ToInt64(adoRSQuery.Fields["ID"].Value)));
@@ -130,7 +130,7 @@ namespace bratelin
             if (cb_padre.Items.Count > 0)
                 cb_padre.SelectedIndex = 0;
 
-            adoRSAdverLine.Close();
+            conn.Close();
         }
 
         /// <summary>
