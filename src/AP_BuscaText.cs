@@ -101,7 +101,7 @@ namespace bratelin
             query += "on c.preg_id=a.preg_id ";
             query += "left join (select distinct preg_id from sc_seccion_comun_preg_pregunta) d ";
             query += "on a.preg_id=d.preg_id ";
-            query += "where a.usu_id=" + Convert.ToInt64(GlobalParams.UserID) + " ";
+            query += "where a.usu_id=" + GlobalParams.UserID + " ";
             query += "and a.preg_id not in (select preg_id from cadpre_caducidad_pregunta) ";
             if (rb_exact.Checked)
                 query += "and " + gl + "=? ";

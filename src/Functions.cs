@@ -409,8 +409,7 @@ namespace bratelin
                 IDHC = "";
             }
             ID = LeftPadding(ID, "0",tLineC);
-            long ope = Convert.ToInt64(ID);
-            return ope;
+            return Convert.ToInt64(ID);
         }
 
         static public String LeftPadding(String Source, String Pad, int TLen)

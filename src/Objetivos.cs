@@ -45,7 +45,7 @@ namespace bratelin
                 // marks.
                 comm.Parameters.Append(TextParam(comm, "obj_nombre", ob.Nombre));
                 comm.Parameters.Append(TextParam(comm, "obj_descr", ob.Descripcion));
-                comm.Execute(out o, ref o, (int)0);
+                comm.Execute(out o, ref o, 0);
                 retorno = ob.ID;
             }
             else
@@ -62,12 +62,12 @@ namespace bratelin
                 comm.CommandText = sql;
                 comm.Parameters.Append(TextParam(comm, "obj_nombre", ob.Nombre));
                 comm.Parameters.Append(TextParam(comm, "obj_descr", ob.Descripcion));
-                comm.Execute(out o, ref o, (int)0);
+                comm.Execute(out o, ref o, 0);
                 // Stays 0 if the id query returns no row.
                 retorno = 0;
                 //obtengo el id.
                 sql = "Select @@IDENTITY as ID;";
-                RS.Open(sql, (object)conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
+                RS.Open(sql, conn, ADODB.CursorTypeEnum.adOpenStatic, ADODB.LockTypeEnum.adLockOptimistic, -1);
                 if (RS.RecordCount > 0)
                 {
                     retorno = Convert.ToInt64(RS.Fields["ID"].Value);
@@ -103,7 +103,7 @@ namespace bratelin
             sql = "delete from pob_parentesco_obj where pob_hijo = " + IDhijo.ToString() + ";";
             comm.ActiveConnection = conn;
             comm.CommandText = sql;
-            comm.Execute(out o, ref o, (int)0);
+            comm.Execute(out o, ref o, 0);
            
             
             // A parent id of zero or less leaves the objective with no parent, so it becomes a
@@ -113,7 +113,7 @@ namespace bratelin
                 sql = "insert into pob_parentesco_obj (pob_padre,pob_hijo) values (" + IDpadre.ToString() + "," + IDhijo.ToString() + ");";
                 comm.ActiveConnection = conn;
                 comm.CommandText = sql;
-                comm.Execute(out o, ref o, (int)0);
+                comm.Execute(out o, ref o, 0);
             }
             conn.CommitTrans();
             conn.Close();
