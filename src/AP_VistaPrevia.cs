@@ -460,13 +460,13 @@ namespace bratelin
                 }
             }
             // This character closes the body and is counted in byte_length.
-            body = body + '\x000f';
+            body = body + (char)QSTV1_Misc.PDF_DELIM.END_QST;
             // Header fields go out in a fixed order: version, chunk_type, byte_length, preg_type,
             // series_len, premise count, option count, one zero byte, five zero bytes, clasif,
             // then the body. seccom_to_pdf writes the same layout, so change both together.
             QSTV1_Misc.CHNK_HEADER header = new QSTV1_Misc.CHNK_HEADER();
             f.Write(header.version);
-            header.chunk_type = 1;
+            header.chunk_type = (byte)QSTV1_Misc.CHNK_TYP.QST;
             f.Write(header.chunk_type);
             // byte_length is the char count of body, including the closing character. It equals
             // the number of bytes written at the end only while every char encodes to one byte in
@@ -475,11 +475,11 @@ namespace bratelin
             f.Write(header.byte_length);
             if (AP_FormManager.GetInstance().ap_tippreg.rb_closed.Checked)
             {
-                header.preg_type = 0;
+                header.preg_type = (byte)QSTV1_Misc.QST_TYP.CLOSED;
             }
             else
             {
-                header.preg_type = 1;
+                header.preg_type = (byte)QSTV1_Misc.QST_TYP.OPEN;
             }
             f.Write(header.preg_type);
             header.series_len = 0;
@@ -1131,7 +1131,7 @@ namespace bratelin
                 header = new QSTV1_Misc.CHNK_HEADER();
                 f.Write(header.version);
                 // The chunk type is 0 here and 1 in qst_to_pdf.
-                header.chunk_type = 0;
+                header.chunk_type = (byte)QSTV1_Misc.CHNK_TYP.SECCOM;
                 f.Write(header.chunk_type);
                 header.byte_length = body.Length;
                 f.Write(header.byte_length);

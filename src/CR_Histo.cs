@@ -55,7 +55,7 @@ namespace bratelin
 
             switch (TIPO)
             {
-                case 1:
+                case (int)TipoHistograma.Pregunta:
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER1_OP1, lvw_form.Width / 2);
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER2, lvw_form.Width / 2);
 
@@ -74,7 +74,7 @@ namespace bratelin
 
                     QuestionsSort(FMID);
                     break;
-                case 2:
+                case (int)TipoHistograma.Grupo:
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER1_OP2, lvw_form.Width / 2);
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER2, lvw_form.Width / 2);
 
@@ -86,7 +86,7 @@ namespace bratelin
                         lvw_form.Items.Add(lvi);
                     }
                     break;
-                case 3:
+                case (int)TipoHistograma.Tema:
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER1_OP3, lvw_form.Width / 2);
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER2, lvw_form.Width / 2);
 
@@ -98,7 +98,7 @@ namespace bratelin
                         lvw_form.Items.Add(lvi);
                     }
                     break;
-                case 4:
+                case (int)TipoHistograma.Objetivo:
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER1_OP4, lvw_form.Width / 2);
                     lvw_form.Columns.Add(CR_Wizard.CR_Locale.CR_HISTO_LVHEADER2, lvw_form.Width / 2);
 
@@ -126,13 +126,13 @@ namespace bratelin
             long frmid = CR_FormManager.GetInstance().cr_selform.frm.Id;
 
             cb_tipo.Items.Clear();
-            cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION1, 1));
-            cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION2, 2));
+            cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION1, (int)TipoHistograma.Pregunta));
+            cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION2, (int)TipoHistograma.Grupo));
             // Topics and objectives are offered only in BrateLin mode.
             if (CR_FormManager.GetInstance().cr_selform.frm.Modo == CR_Wizard.InfoPregunta.Tipo.BrateLin)
             {
-                cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION3, 3));
-                cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION4, 4));
+                cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION3, (int)TipoHistograma.Tema));
+                cb_tipo.Items.Add(new CboxID(CR_Wizard.CR_Locale.CR_HISTO_CBOPTION4, (int)TipoHistograma.Objetivo));
             }
 
 
@@ -246,7 +246,7 @@ namespace bratelin
             lb_sortby.Enabled = false;
             cb_fm.Enabled = false;
             CboxID cbid = (CboxID)cb_tipo.SelectedItem;
-            if (cbid.Value == 1)
+            if (cbid.Value == (int)TipoHistograma.Pregunta)
             {
                 lb_sortby.Enabled = true;
                 cb_fm.Enabled = CR_FormManager.GetInstance().cr_selform.frm.Modo != CR_Wizard.InfoPregunta.Tipo.IxlabexOMR;
@@ -276,7 +276,7 @@ namespace bratelin
             switch (e.Column)
             {
                 case 0:
-                    if (cbid.Value == 1)
+                    if (cbid.Value == (int)TipoHistograma.Pregunta)
                     {
                         // In the question view column 0 holds positions on the test version, so it
                         // compares as numbers. Other views hold names there.

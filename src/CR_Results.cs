@@ -177,7 +177,7 @@ namespace bratelin
 
             // The row-number column is not sortable because its values are rewritten after every
             // sort.
-            if (e.Column == 0) return; //no permitir ordenar la columna "fijo" (numero de items)
+            if (e.Column == (int)ListViewColumnSort.Columnas.Fijo) return; //no permitir ordenar la columna "fijo" (numero de items)
 
             // Direction is one flag for the whole list, not one per column, and it flips whatever
             // the last sort was. GetResults leaves it Descending, so the first header click sorts

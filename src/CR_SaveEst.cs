@@ -118,10 +118,10 @@ namespace bratelin
             // Any ESTID other than 1 to 4, including 0 when none was chosen, produces no file.
             switch (ESTID)
             {
-                case 1:
-                case 2:
-                case 3:
-                case 4:
+                case (int)STUD_TYPE_ID.PROF_BY_CLASIF:
+                case (int)STUD_TYPE_ID.PROF_BY_OBJ:
+                case (int)STUD_TYPE_ID.FORM_BY_CLASIF:
+                case (int)STUD_TYPE_ID.FORM_BY_OBJ:
                     FilePath = GetPath();
                     if (FilePath.Length > 0)
                     {
@@ -199,7 +199,7 @@ namespace bratelin
 
             switch (ESTID)
             {
-                case 1: //Desempeño en un tema en particular
+                case (int)STUD_TYPE_ID.PROF_BY_CLASIF: //Desempeño en un tema en particular
                     PDFTitle= CR_Locale.CR_SELESTAD_EST1;
                     ConsTitle = CR_Locale.CR_SAVEEST_IR_TEMA;
                     GroupName = CR_FormManager.GetInstance().cr_filtema.GroupName;
@@ -226,7 +226,7 @@ namespace bratelin
                         }
                     }
                     break;
-                case 2: //Desempeño en un objetivo en particular
+                case (int)STUD_TYPE_ID.PROF_BY_OBJ: //Desempeño en un objetivo en particular
                     PDFTitle = CR_Locale.CR_SELESTAD_EST2;
                     ConsTitle = CR_Locale.CR_SAVEEST_IR_OBJ;
                     GroupName = CR_FormManager.GetInstance().cr_filobjetivo.GroupName;
@@ -248,7 +248,7 @@ namespace bratelin
                         }
                     }
                     break;
-                case 3: //Desempeño de un alumno en un tema en particular
+                case (int)STUD_TYPE_ID.FORM_BY_CLASIF: //Desempeño de un alumno en un tema en particular
                     PDFTitle = CR_Locale.CR_SELESTAD_EST3;
                     ConsTitle = CR_Locale.CR_SAVEEST_IR_TEMA;
                     GroupName = CR_FormManager.GetInstance().cr_filtema.GroupName;
@@ -258,7 +258,7 @@ namespace bratelin
                     LimitePreg = LimitePreg + "on CLP.clp_id in ( " + SelPregs + ") ";
                     LimitePreg += "and PF.preg_id = CLP.preg_id ";
                     break;
-                case 4: //Desempeño de un alumno en un objetivo en particular
+                case (int)STUD_TYPE_ID.FORM_BY_OBJ: //Desempeño de un alumno en un objetivo en particular
                     PDFTitle = CR_Locale.CR_SELESTAD_EST4;
                     ConsTitle = CR_Locale.CR_SAVEEST_IR_OBJ;
                     GroupName = CR_FormManager.GetInstance().cr_filobjetivo.GroupName;
@@ -341,8 +341,8 @@ namespace bratelin
                 StrQuery = StrQuery + "and f.fm_id = fa.fm_id ";
                 switch (ESTID)
                 {
-                    case 3:
-                    case 4:
+                    case (int)STUD_TYPE_ID.FORM_BY_CLASIF:
+                    case (int)STUD_TYPE_ID.FORM_BY_OBJ:
                         // For a single student, only that student's sheets for the exam are kept;
                         // the first selected item in the student list is used.
                         StrQuery = StrQuery + "where alu_id = " + Convert.ToInt64(CR_FormManager.GetInstance().cr_filalumno.lvw_form.SelectedItems[0].Tag).ToString();

@@ -291,7 +291,7 @@ namespace bratelin.GF_Wizard
 			//Update the header data
 			ch_h = new QSTV1_Misc.CHNK_HEADER();
 			f.Write(ch_h.version);
-			ch_h.chunk_type = 0; //not used here from pdf module
+			ch_h.chunk_type = (byte)QSTV1_Misc.CHNK_TYP.SECCOM; //not used here from pdf module
 			f.Write(ch_h.chunk_type);
 			// Length in characters, which equals the byte count because code page 1252 encodes
 			// each character as one byte.
@@ -451,11 +451,11 @@ namespace bratelin.GF_Wizard
 				}//foreach
 			}//if(qst_d.qst_typ==QSTV1.QST_TYP.CLOSED)
 			// The terminator is appended before byte_length is taken, so it is counted in it.
-			body += '\x0F';
+			body += (char)QSTV1_Misc.PDF_DELIM.END_QST;
 			//Update the header data
 			ch_h = new QSTV1_Misc.CHNK_HEADER();
 			f.Write(ch_h.version);
-			ch_h.chunk_type = 1; //not used here from pdf module
+			ch_h.chunk_type = (byte)QSTV1_Misc.CHNK_TYP.QST; //not used here from pdf module
 			f.Write(ch_h.chunk_type);
 			ch_h.byte_length = body.Length;
 			f.Write(ch_h.byte_length);
