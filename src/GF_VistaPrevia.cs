@@ -127,8 +127,8 @@ namespace bratelin
             rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
 
             //read the question code
-            s_scid = ((ADODB.Field)rs.Fields[0]).Value.ToString();
-            s_lc = ((ADODB.Field)rs.Fields[1]).Value.ToString();
+            s_scid = rs.Fields[0].Value.ToString();
+            s_lc = rs.Fields[1].Value.ToString();
 
             rs.Close();
 
@@ -146,7 +146,7 @@ namespace bratelin
             if (rs.RecordCount == 1)
             {
                 /* write the file to the buffer */
-                byte[] FileBytes = (byte[])((ADODB.Field)rs.Fields["img_file"]).Value;
+                byte[] FileBytes = (byte[])rs.Fields["img_file"].Value;
                 // img_to_pdf reads from a file, so the bytes go to the shared buffer file first.
                 // Each image overwrites that file, so it must be converted before the next write.
                 System.IO.File.WriteAllBytes(QSTV1_Misc.img_buf_fname, FileBytes);
@@ -168,7 +168,7 @@ namespace bratelin
             // fields go in this exact order. Changing a field's type or the write order changes
             // the layout that test2pdf.exe reads.
             f.Write(ch_head.version);                     //write the version
-            ch_head.chunk_type = 0;
+            ch_head.chunk_type = (byte)QSTV1_Misc.CHNK_TYP.SECCOM;
             f.Write(ch_head.chunk_type);                 //write the chunk type
 
             // byte_length is a character count, and it equals the bytes written below because code
@@ -233,8 +233,8 @@ namespace bratelin
             rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
 
             //read the question code
-            s_glid = ((ADODB.Field)rs.Fields[0]).Value.ToString();
-            s_lc = ((ADODB.Field)rs.Fields[1]).Value.ToString();
+            s_glid = rs.Fields[0].Value.ToString();
+            s_lc = rs.Fields[1].Value.ToString();
 
             rs.Close();
 
@@ -250,7 +250,7 @@ namespace bratelin
             if (rs.RecordCount == 1)
             {
                 /* write the file to the buffer */
-                byte[] FileBytes = (byte[])((ADODB.Field)rs.Fields["img_file"]).Value;
+                byte[] FileBytes = (byte[])rs.Fields["img_file"].Value;
                 System.IO.File.WriteAllBytes(QSTV1_Misc.img_buf_fname, FileBytes);
 
                 /* generate a image pdf snippet */
@@ -277,8 +277,8 @@ namespace bratelin
                 while (!rs.EOF)
                 {
                     //read the romanas code
-                    s_rmid = ((ADODB.Field)rs.Fields[0]).Value.ToString();
-                    s_lr = ((ADODB.Field)rs.Fields[1]).Value.ToString();
+                    s_rmid = rs.Fields[0].Value.ToString();
+                    s_lr = rs.Fields[1].Value.ToString();
 
                     //query the romana img
                     item2 = "select img_file ";
@@ -294,7 +294,7 @@ namespace bratelin
                     if (rs2.RecordCount == 1)
                     {
                         /* write the file to the buffer */
-                        byte[] FileBytes = (byte[])((ADODB.Field)rs2.Fields["img_file"]).Value;
+                        byte[] FileBytes = (byte[])rs2.Fields["img_file"].Value;
                         System.IO.File.WriteAllBytes(QSTV1_Misc.img_buf_fname, FileBytes);
 
                         /* generate a image pdf snippet */
@@ -323,7 +323,7 @@ namespace bratelin
 
                     rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
 
-                    s_op = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+                    s_op = rs.Fields[0].Value.ToString();
 
                     rs.Close();
 
@@ -338,7 +338,7 @@ namespace bratelin
                     if (rs2.RecordCount == 1)
                     {
                         /* write the file to the buffer */
-                        byte[] FileBytes = (byte[])((ADODB.Field)rs2.Fields["img_file"]).Value;
+                        byte[] FileBytes = (byte[])rs2.Fields["img_file"].Value;
                         System.IO.File.WriteAllBytes(QSTV1_Misc.img_buf_fname, FileBytes);
 
                         /* generate a image pdf snippet */
@@ -357,11 +357,11 @@ namespace bratelin
 
             // This 0x0F character is appended before the length is taken, so byte_length includes
             // it.
-            result += '\x0f';
+            result += (char)QSTV1_Misc.PDF_DELIM.END_QST;
             //write to file a new chunk inserting the turn question
             ch_head = new QSTV1_Misc.CHNK_HEADER();
             f.Write(ch_head.version);                       //write the version
-            ch_head.chunk_type = 1;
+            ch_head.chunk_type = (byte)QSTV1_Misc.CHNK_TYP.QST;
             f.Write(ch_head.chunk_type);                     //write the chunk type
 
             ch_head.byte_length = result.Length;
@@ -627,12 +627,12 @@ namespace bratelin
 
             rs.Open(query, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
 
-            f.WriteLine(((ADODB.Field)rs.Fields["corp_nombre"]).Value.ToString());
+            f.WriteLine(rs.Fields["corp_nombre"].Value.ToString());
             // The empty line fills the value slot matching GF_EXE_EMP_LAB_DESCR. The four company
             // values line up with the four company labels above.
             f.WriteLine("");
-            f.WriteLine(((ADODB.Field)rs.Fields["corp_direccion"]).Value.ToString());
-            f.WriteLine(((ADODB.Field)rs.Fields["corp_fono"]).Value.ToString());
+            f.WriteLine(rs.Fields["corp_direccion"].Value.ToString());
+            f.WriteLine(rs.Fields["corp_fono"].Value.ToString());
 
             rs.Close();
             cn.Close();
@@ -758,7 +758,7 @@ namespace bratelin
             aux = "select max(frm_id) from frm_formulario where usu_id=" + GlobalParams.UserID;
 
             rs.Open(aux, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
-            form_id = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+            form_id = rs.Fields[0].Value.ToString();
 
             rs.Close();
 
@@ -818,7 +818,7 @@ namespace bratelin
 
                 item = "select max(fm_id) from fm_forma where frm_id="+form_id;
                 rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
-                fo_id = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+                fo_id = rs.Fields[0].Value.ToString();
                 rs.Close();
 
                 //fill the forma with the questions
@@ -1027,10 +1027,10 @@ namespace bratelin
             cn.Open(GlobalParams.ConnStr, null, null, 0);
             rs.Open(query, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
 
-            f.WriteLine(((ADODB.Field)rs.Fields["corp_nombre"]).Value.ToString());
+            f.WriteLine(rs.Fields["corp_nombre"].Value.ToString());
             f.WriteLine("");
-            f.WriteLine(((ADODB.Field)rs.Fields["corp_direccion"]).Value.ToString());
-            f.WriteLine(((ADODB.Field)rs.Fields["corp_fono"]).Value.ToString());
+            f.WriteLine(rs.Fields["corp_direccion"].Value.ToString());
+            f.WriteLine(rs.Fields["corp_fono"].Value.ToString());
             
             rs.Close();
             cn.Close();
@@ -1153,7 +1153,7 @@ namespace bratelin
             aux = "select max(frm_id) from frm_formulario where usu_id=" + GlobalParams.UserID; 
 
             rs.Open(aux, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
-            form_id = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+            form_id = rs.Fields[0].Value.ToString();
 
             rs.Close();
 
@@ -1168,7 +1168,7 @@ namespace bratelin
 
             item = "select max(fm_id) from fm_forma where frm_id="+form_id;
             rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
-            fo_id = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+            fo_id = rs.Fields[0].Value.ToString();
             rs.Close();
 
             //generate question in data base
@@ -1203,7 +1203,7 @@ namespace bratelin
                 item = "select max(preg_id) from preg_pregunta where usu_id=" + GlobalParams.UserID;
                 
                 rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
-                String pid = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+                String pid = rs.Fields[0].Value.ToString();
 
                 rs.Close();
 
@@ -1245,7 +1245,7 @@ namespace bratelin
                         item = "select max(op_id) from op_opcion where preg_id="+pid;
 
                         rs.Open(item, cn, ADODB.CursorTypeEnum.adOpenKeyset, ADODB.LockTypeEnum.adLockOptimistic, -1);
-                        String opid = ((ADODB.Field)rs.Fields[0]).Value.ToString();
+                        String opid = rs.Fields[0].Value.ToString();
 
                         rs.Close();
 
