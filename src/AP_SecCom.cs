@@ -95,10 +95,7 @@ namespace bratelin
             {
                 rsmain.Close();
                 con.Close();
-                this.rb_seccom.Text = "";
-                this.pb_seccom.Image = null;
-                this.seccom_id = 0;
-                this.modified = 0;
+                this.load_qid(0);
                 return;
             }
             // The same sc_id string also selects the image in the next query.
