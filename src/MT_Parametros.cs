@@ -407,9 +407,9 @@ namespace bratelin
 
             rs.Open(strsql, conn, CursorTypeEnum.adOpenKeyset, LockTypeEnum.adLockOptimistic, -1);
 
+            Corp = new Params();
             if (rs.RecordCount > 0)
             {
-                Corp = new Params();
                 // A field with ActualSize 0, null or empty, is skipped and keeps whatever value a
                 // new Params starts with.
                 if (rs.Fields["pg_id"].ActualSize > 0) { Corp.ParametroID = Convert.ToInt64(rs.Fields["pg_id"].Value); }
@@ -429,6 +429,9 @@ namespace bratelin
             rs.Close();
             conn.CommitTrans();
             conn.Close();
+
+            // With no settings row, the screen's own values are saved as the first one.
+            if (Corp.ParametroID <= 0) { GuardarTodo(); }
 
             // Without this, each assignment below would fire nud_Gen_ValueChanged and save every
             // field while the later ones still hold their previous values.
@@ -471,7 +474,7 @@ namespace bratelin
             Corp.PuntajeMaximo = nud_ptjmax.Value;
             Corp.PuntajeMinimo = nud_ptjmin.Value;
 
-            Corp.InsertUpdatePG(Corp);
+            Corp.ParametroID = Corp.InsertUpdatePG(Corp);
         }
         private void lb_ptjmin_Click(object sender, EventArgs e)
         {

@@ -524,6 +524,25 @@ namespace bratelin.Tests
             Assert.Equal(2, screen.nud_ptjdec.Value);
             Assert.Equal(1, screen.nud_pcdec.Value);
             Leave();
+
+            // with no settings row, the screen's values become the one row, which later changes update
+            TestDb.Exec("create table pg_saved as select * from pg_parametros_generales");
+            try
+            {
+                TestDb.Exec("delete from pg_parametros_generales");
+                screen = Open<MT_Parametros>();
+                screen.nud_ptjmax.Value = 90;
+                Application.DoEvents();
+                Assert.Equal(1, TestDb.Count("select count(*) from pg_parametros_generales"));
+                Assert.Equal(90, Convert.ToDecimal(TestDb.Scalar("select pg_puntaje_max from pg_parametros_generales")));
+                Leave();
+            }
+            finally
+            {
+                TestDb.Exec("delete from pg_parametros_generales");
+                TestDb.Exec("insert into pg_parametros_generales select * from pg_saved");
+                TestDb.Exec("drop table pg_saved");
+            }
         }
 
         [Fact]
