@@ -609,8 +609,9 @@ namespace bratelin
         }
 
         /// <summary>
-        /// Topics with no linked questions are removed without asking. Otherwise the warning must
-        /// be accepted. GuardarTodo then deletes the question links and the whole subtree.
+        /// Topics with no linked questions, neither their own nor those of any topic under them, are
+        /// removed without asking. Otherwise the warning must be accepted. GuardarTodo then deletes
+        /// the question links and the whole subtree.
         /// </summary>
         private void bt_del_Click(object sender, EventArgs e)
         {
@@ -619,7 +620,7 @@ namespace bratelin
 
             Tematicas tem = SelNode.Tag as Tematicas;
 
-            if (EsEliminable(tem.ID) == true)
+            if (EsEliminable(tem.ID) == true && EsEliminable(SelNode.Nodes))
             {
                 SelNode.Remove();
                 SelNode = null;
@@ -671,6 +672,17 @@ namespace bratelin
             conn.Close();
             return rt;
 
+        }
+
+        /// <summary>
+        /// False as soon as any topic in the subtrees has a linked question.
+        /// </summary>
+        private Boolean EsEliminable(TreeNodeCollection hijos)
+        {
+            foreach (TreeNode hijo in hijos)
+                if (!EsEliminable((hijo.Tag as Tematicas).ID) || !EsEliminable(hijo.Nodes))
+                    return false;
+            return true;
         }
 
 

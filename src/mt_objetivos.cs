@@ -521,9 +521,9 @@ namespace bratelin
             else
             {
                 Objetivos objeto = (SelNode.Tag as Objetivos);
-                // An objective linked to any question needs confirmation before removal. Its links
-                // are then deleted by GuardarTodo.
-                if (EsEliminable(objeto.ID))
+                // An objective linked to any question, itself or any objective under it, needs
+                // confirmation before removal. Its links are then deleted by GuardarTodo.
+                if (EsEliminable(objeto.ID) && EsEliminable(SelNode.Nodes))
                 {
                     // SelNode is cleared after removal so later buttons do not act on a detached
                     // node.
@@ -571,6 +571,17 @@ namespace bratelin
             cn.CommitTrans();
             cn.Close();
             return BOL;
+        }
+
+        /// <summary>
+        /// False as soon as any objective in the subtrees is linked to a question.
+        /// </summary>
+        private bool EsEliminable(TreeNodeCollection hijos)
+        {
+            foreach (TreeNode hijo in hijos)
+                if (!EsEliminable((hijo.Tag as Objetivos).ID) || !EsEliminable(hijo.Nodes))
+                    return false;
+            return true;
         }
 
 

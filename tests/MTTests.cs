@@ -323,6 +323,14 @@ namespace bratelin.Tests
             Modal.Answer(DialogResult.Cancel);
             Click(screen, "bt_del");
             Assert.Equal(1, TestDb.Count("select count(*) from clp_clasif_preg where clp_nombre = ?", name));
+
+            // so is one whose question is its child's
+            AnswerOk<MT_TematicasPop>(p => { p.tx_nombre.Text = name + " child"; p.tx_descr.Text = "t"; });
+            Click(screen, "bt_add");
+            TestDb.Exec("update preg_pregunta_clp_clasif_preg set clp_id = (select clp_id from clp_clasif_preg where clp_nombre = ?) where clp_id = (select clp_id from clp_clasif_preg where clp_nombre = ?)", name + " child", name);
+            Modal.Answer(DialogResult.Cancel);
+            Click(screen, "bt_del");
+            Assert.Equal(1, TestDb.Count("select count(*) from clp_clasif_preg where clp_nombre = ?", name));
             Leave();
         }
 
@@ -354,6 +362,12 @@ namespace bratelin.Tests
             AnswerOk<MT_ObjetivosPop>(p => { p.tx_nombre.Text = name + " child"; p.tx_descr.Text = "o"; });
             Click(screen, "bt_add");
             Assert.Equal(1, TestDb.Count("select count(*) from pob_parentesco_obj p join obj_objetivo o on o.obj_id = p.pob_hijo where p.pob_padre = ? and o.obj_nombre = ? and o.niv_id = ?", (int)parent, name + " child", (int)level));
+
+            // the parent goes only past the warning once its child has a question
+            TestDb.Exec("insert into preg_pregunta_obj_objetivo (preg_id, obj_id) select 0, obj_id from obj_objetivo where obj_nombre = ?", name + " child");
+            Modal.Answer(DialogResult.Cancel);
+            Click(screen, "bt_del");
+            Assert.Equal(1, TestDb.Count("select count(*) from obj_objetivo where obj_id = ?", (int)parent));
             Leave();
         }
 
