@@ -119,6 +119,7 @@ namespace bratelin
 
                 //Alterado, modelo Bycubic para greyscale que funciona bien.
                 gr.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                gr.Dispose();
 
                 return bmp;
             }
@@ -144,7 +145,10 @@ namespace bratelin
                 if (zoomcount == -1)
                     zoomcount = 1;
                 zoomcount = zoomcount + 1;
+                Image previo = pictureBox1.Image;
                 pictureBox1.Image = null; pictureBox1.Image = PictureBoxZoom(imgOriginal, zoomcount);
+                // The zoomed copy shown before is freed; imgOriginal stays for the next zoom.
+                if (previo != imgOriginal) previo.Dispose();
                 pictureBox1.Size = pictureBox1.Image.Size; CenterPB();
             }
             if (zoomcount > maxzoom)
@@ -163,7 +167,10 @@ namespace bratelin
                 if (zoomcount == 1)
                     zoomcount = -1;
                 zoomcount = zoomcount - 1;
+                Image previo = pictureBox1.Image;
                 pictureBox1.Image = null; pictureBox1.Image = PictureBoxZoom(imgOriginal, zoomcount);
+                // The zoomed copy shown before is freed; imgOriginal stays for the next zoom.
+                if (previo != imgOriginal) previo.Dispose();
                 pictureBox1.Size = pictureBox1.Image.Size; CenterPB();
             }
             if (Math.Abs(zoomcount) > maxzoom)
@@ -176,7 +183,9 @@ namespace bratelin
         private void bt_fit_Click(object sender, EventArgs e)
         {
             bt_in.Enabled = true; bt_out.Enabled = true;
+            Image previo = pictureBox1.Image;
             pictureBox1.Image = null; pictureBox1.Image = imgOriginal;
+            if (previo != imgOriginal) previo.Dispose();
             pictureBox1.Size = pictureBox1.Image.Size; zoomcount = 1; CenterPB();
         }
 
@@ -205,13 +214,14 @@ namespace bratelin
         }
 
         /// <summary>
-        /// Hiding frees the original image and the picture box, so the viewer must not be shown
-        /// again afterwards.
+        /// Hiding frees the original image, a zoomed copy shown and the picture box, so the viewer
+        /// must not be shown again afterwards.
         /// </summary>
         private void ImgViewer_VisibleChanged(object sender, EventArgs e)
         {
             if (!this.Visible)
             {
+                if (this.pictureBox1.Image != imgOriginal) this.pictureBox1.Image.Dispose();
                 this.imgOriginal.Dispose();
                 this.pictureBox1.Dispose();
             }

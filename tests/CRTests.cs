@@ -414,6 +414,11 @@ namespace bratelin.Tests
                         g.CopyFromScreen(pb.PointToScreen(new Point(pb.Width / 2, pb.Height / 2)), Point.Empty, seen.Size);
                         Assert.Equal(Color.Black.ToArgb(), seen.GetPixel(0, 0).ToArgb());
                     }
+                // a zoomed copy is freed when the next one is shown
+                Press(v, "button1_Click");
+                Image zoomed = pb.Image;
+                Press(v, "button1_Click");
+                Assert.Throws<ArgumentException>(() => zoomed.Width);
                 f.Close();
             });
             Press(M.cr_audit, "lvw_form_DoubleClick");
