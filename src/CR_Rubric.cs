@@ -448,7 +448,8 @@ namespace bratelin
         }
 
         /// <summary>
-        /// Copies the answer key into the loaded questions for every form of the test.
+        /// Copies the answer key into the loaded questions for every form of the test: the option's id
+        /// everywhere, and the letter shown only on the shown form.
         /// </summary>
         private void SaveRubTmp()
         {
@@ -471,7 +472,10 @@ namespace bratelin
                             0)
                             )];
 
-                            ip.OpcionCorrecta = GlobalParams.ABC2Pos(li.SubItems[2].Text);
+                            // The letter shown is the option's position on the shown form. The
+                            // other forms keep the position the load read for the same option.
+                            if (fc.Id == ((CboxID)cb_fm.SelectedItem).Value)
+                                ip.OpcionCorrecta = GlobalParams.ABC2Pos(li.SubItems[2].Text);
                             ip.OpcionCorrecta_ID = Convert.ToInt64(li.SubItems[2].Tag);
                         
                     }

@@ -313,6 +313,16 @@ namespace bratelin.Tests
             using (Bitmap b = SheetLayout.Render(d, 200, new[] { SheetLayout.ClosedMark(d, 1, 1), SheetLayout.ClosedMark(d, 2, 2) }))
                 b.Save(bmp, ImageFormat.Bmp);
 
+            // a second form with the options in reverse order
+            long fmB = Id("insert into fm_forma (fm_nombre, frm_id) values ('B', ?) returning fm_id", (int)e.frm);
+            for (int i = 0; i < 2; i++)
+            {
+                TestDb.Exec("insert into fm_forma_preg_pregunta_frm_formulario (frm_id, fm_id, preg_id, fpf_pos) values (?, ?, ?, ?)", (int)e.frm, (int)fmB, (int)e.q[i], i + 1);
+                for (int k = 0; k < 3; k++)
+                    TestDb.Exec("insert into pof_pos_opcion_form (frm_id, fm_id, preg_id, op_id, pof_pos) values (?, ?, ?, ?, ?)",
+                        (int)e.frm, (int)fmB, (int)e.q[i], (int)e.op[i, k], 3 - k);
+            }
+
             Start(e, b => b.rb_res);
             PickExam(e);
             WaitFor(() => M.cr_rubric.Visible);
@@ -330,6 +340,8 @@ namespace bratelin.Tests
             WaitFor(() => M.cr_pondera.Visible);
             Assert.Equal(2, TestDb.Count("select count(*) from op_opcion where op_id in (?, ?) and op_valor = 100", (int)e.op[0, 1], (int)e.op[1, 2]));
             Assert.Equal(2, TestDb.Count("select count(*) from op_opcion where preg_id in (?, ?) and op_valor > 0", (int)e.q[0], (int)e.q[1]));
+            // on form B the key is B, A
+            Assert.Equal(new[] { 2, 1 }, M.cr_selform.frm.DetallePreguntas.Cast<InfoPregunta>().Where(p => p.FormaID == fmB).OrderBy(p => p.Secuencia).Select(p => p.OpcionCorrecta).ToArray());
             Modal.Answer(DialogResult.Yes);
             M.cr_pondera.Close();
         }
